@@ -1271,7 +1271,7 @@ SELECT * from Core_AccessControl.accessgroups where groupkey = {0}",
 			Result result = Result.Success;
 			if(this.GetAgencyKey() == 0)
 			{
-				result.Add(new Result(2997001L, ResultSeverity.Error, "Check Agency ID."));
+				result = result.Add(new Result(2997001L, ResultSeverity.Error, "Check Agency ID."));
 			}
 			else
 			{

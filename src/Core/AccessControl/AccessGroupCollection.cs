@@ -43,14 +43,14 @@ namespace Welririx.Core.AccessControl
 				dbVersionOp = new DBOperativeCollection();
 				dbVersionOp.Add(new IDOperativeByCommonID("Core.AccessControl","AccessGroup.LowVersion",ComparisonOperator.Is,"null"));
 				dbVersionOp.Add(new IDOperativeByCommonID("Core.AccessControl","AccessGroup.LowVersion",ComparisonOperator.LessThanOrEqual,ServerApplication.SysConfig.LowAccessVersion));
-				dbOperKeys.Add(new IDOpNestCollection(dbVersionOp,Concatinator.And,Concatinator.Or));
+				dbOperKeys.Add(new IDOpNestCollection(dbVersionOp,Concatinator.Or,Concatinator.And));
 			}
 			if(dbOperKeys != null && ServerApplication.SysConfig.HighAccessVersion != "")
 			{
 				dbVersionOp = new DBOperativeCollection();
 				dbVersionOp.Add(new IDOperativeByCommonID("Core.AccessControl","AccessGroup.HighVersion",ComparisonOperator.Is,"null"));
 				dbVersionOp.Add(new IDOperativeByCommonID("Core.AccessControl","AccessGroup.HighVersion",ComparisonOperator.Greater,ServerApplication.SysConfig.HighAccessVersion));
-				dbOperKeys.Add(new IDOpNestCollection(dbVersionOp,Concatinator.And,Concatinator.Or));
+				dbOperKeys.Add(new IDOpNestCollection(dbVersionOp,Concatinator.Or,Concatinator.And));
 			}
 				
 			DataSource ds = new DataSource();
@@ -66,7 +66,7 @@ namespace Welririx.Core.AccessControl
 
 			if(operaRsult.IsSuccess)
 			{
-				DataSetMapper.MapToComponent(objDataSet,this);
+				DataSetMapper.MapToComponentCollection(objDataSet,this);
 				if(objDataSet.Tables[0].Rows.Count==0)
 				{
 					operaRsult = Result.NoDataFound;

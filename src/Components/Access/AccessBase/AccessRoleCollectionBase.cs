@@ -2,7 +2,6 @@ namespace Welririx.Core.AccessControl
 {
 	using System;
 	using System.Security;
-	using System.ComponentModel;
 	using System.Runtime.Serialization;
 	using System.Security.Permissions;
 	using Welririx.Core;

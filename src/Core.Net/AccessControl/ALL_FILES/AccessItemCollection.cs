@@ -36,7 +36,7 @@ namespace Welririx.Core.AccessControl
             AddEffectiveVersion(oAccessVersion);
             DataSource oDataSrc = new DataSource();
             SchemaLoader oScLd = ServerApplication.GetSchemaLoader(Provider);
-            oRes = oScLd.GenerateSchemaByCommonID("Core.AccessControl", "AccessItem.AccessGroup", out oSchema);
+            oRes = oScLd.GenerateSchemaByCommonID("Core.AccessControl", "AccessItem.AccessGroup", ref oSchema);
             if (oRes.IsSuccess) oRes = oDataSrc.Init(oSchema, Provider);
             if (oRes.IsSuccess)
                 oRes = oDataSrc.Select_AsSingleTable(oSelectFields, oAccessVersion, out oDs);
@@ -99,7 +99,7 @@ namespace Welririx.Core.AccessControl
 			sqlClause += strFilter;
 
             result = DataFactory.GetInstance().GetEngine(Provider, out oEng);
-            if (result.IsSuccess) result = oEng.CreateDataReader(sqlClause, out reader);
+            if (result.IsSuccess) result = oEng.CreateDataReader(sqlClause, ref reader);
             itemList = new ArrayList();
             if (result.IsSuccess && reader != null)
             {
@@ -175,7 +175,7 @@ namespace Welririx.Core.AccessControl
 
             DataSource oDataSrc = new DataSource();
             SchemaLoader oScLd = ServerApplication.GetSchemaLoader(Provider);
-            oRes = oScLd.GenerateSchemaByCommonID("Core.AccessControl", "RoleRight.AccessId.AccessGroup", out oSchema);
+            oRes = oScLd.GenerateSchemaByCommonID("Core.AccessControl", "RoleRight.AccessId.AccessGroup", ref oSchema);
             if (oRes.IsSuccess) oRes = oScLd.AddToSchemaByCommonID("Core.AccessControl", "RoleRight.Role", ref oSchema);
             if (oRes.IsSuccess) oRes = oDataSrc.Init(oSchema, Provider);
             if (oRes.IsSuccess)
@@ -184,7 +184,7 @@ namespace Welririx.Core.AccessControl
             if (oRes.IsSuccess)
             {
                 // Map from data set
-                DataSetMapper.MapToComponent(oDs, this);
+                DataSetMapper.MapToComponentCollection(oDs, this);
                 if (oDs.Tables[0].Rows.Count == 0) oRes = Result.NoDataFound;
             }
 
@@ -219,14 +219,14 @@ namespace Welririx.Core.AccessControl
 
             DataSource oDataSrc = new DataSource();
             SchemaLoader oScLd = ServerApplication.GetSchemaLoader(Provider);
-            oRes = oScLd.GenerateSchemaByCommonID("Core.AccessControl", "AccessItem", out oSchema);
+            oRes = oScLd.GenerateSchemaByCommonID("Core.AccessControl", "AccessItem", ref oSchema);
             if (oRes.IsSuccess) oRes = oScLd.AddToSchemaByCommonID("Core.AccessControl", "AccessItem.AccessGroup", ref oSchema);
             if (oRes.IsSuccess) oRes = oDataSrc.Init(oSchema, Provider);
 
             if (oRes.IsSuccess)
             {
                 oDataSrc.MaxRecords = 0;
-                oRes = oDataSrc.Select_AsSingleTable(oSelectFields, oWhere, out oDSet);
+                oRes = oDataSrc.Select_AsSingleTable(oSelectFields, oWhere, ref oDSet);
             }
 
             if (oRes.IsSuccess)

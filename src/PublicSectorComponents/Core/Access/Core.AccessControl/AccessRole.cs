@@ -56,7 +56,7 @@ namespace Welririx.Core.AccessControl
             Result res = Result.Success;
             if(this.IsLoaded)
             {
-                string sql = "DELETE Core_AccessControl.rolerights";
+                string sql = "DELETE FROM Core_AccessControl.rolerights";
                 sql+= " WHERE ROLEKEY= " + this.RoleKey;
 
                 DBParameterCollection parms = null;

@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using System.Runtime.Serialization;
 using System.CodeDom.Compiler;
 using System.Data;
-using System.ComponentModel;
 using System.Collections;
 
 using Welririx.Core;
@@ -431,7 +430,7 @@ public Result DeleteRoleRights(Welririx.Core.Data.CDBProvider Provider, DBOperat
 				string mySql = null;
 				ps.Tables[0].Delete(null, delegate(DataRow theRow)
 				{
-					mySql = "DELETE Core_AccessControl.rolerights";			
+					mySql = "DELETE FROM Core_AccessControl.rolerights";			
 					mySql = mySql + " WHERE ACCESSID = " + Provider.GetInt(theRow["ACCESSID"]) + " AND ROLEKEY= " + Provider.GetInt(theRow["ROLEKEY"]);
 					DBParameterCollection parms = null;
 					res = DataServices.ExecSQLNonSelect(Provider, mySql, parms);

@@ -13,6 +13,13 @@ namespace Welririx.Core.AccessControl
 	[Serializable()]
 	public class AccessItem : AccessItemBase, IAccessItem
 	{
+		public const string ACCESSGROUPKEY = "ACCESSGROUPKEY";
+		public const string ACCESSNAME = "ACCESSNAME";
+		public const string GROUPPERMISSION = "GROUPPERMISSION";
+		public const string HIVERSION = "HIVERSION";
+		public const string LOVERSION = "LOVERSION";
+		public const string SOURCEID = "SOURCEID";
+
 #region Public API
 
 
@@ -62,7 +69,7 @@ namespace Welririx.Core.AccessControl
             aCDBOperativeCollection.Add(new IDOperativeByCommonID("Core.AccessControl", "AccessItem"));
             DataSource oDataSource = new DataSource();
 			SchemaLoader aSchemaLoader = ServerApplication.GetSchemaLoader(Provider);
-            r = aSchemaLoader.GenerateSchemaByCommonID("Core.AccessControl", "AccessItem.AccessGroup", out aCDBSchema);
+            r = aSchemaLoader.GenerateSchemaByCommonID("Core.AccessControl", "AccessItem.AccessGroup", ref aCDBSchema);
 
 			if (r.IsSuccess)
 			{
@@ -71,7 +78,7 @@ namespace Welririx.Core.AccessControl
 						 
 			if (r.IsSuccess)
 			{
-                r = oDataSource.Select_AsSingleTable(aCDBOperativeCollection, oWhere, out aDataSetPager);
+                r = oDataSource.Select_AsSingleTable(aCDBOperativeCollection, oWhere, ref aDataSetPager);
             }
 			
 			if (r.IsSuccess)

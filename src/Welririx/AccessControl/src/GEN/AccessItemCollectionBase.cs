@@ -23,7 +23,7 @@ namespace Welririx.Core.AccessControl
 	[
 	GeneratedCode("Dorveren Global Solutions - Dorveren Public Sector Rev 8.4.0.0", "8.4.0.0")
 	]
-	public class AccessItemCollectionBase : ComponentCollection, IAccessItemCollectionBase, IPager, ICollection, IEnumerable, IListSource
+	public class AccessItemCollectionBase : Welririx.Core.Business.ComponentCollection, IAccessItemCollectionBase, IPager, ICollection, IEnumerable, IListSource
 	{
 		#region Instance variables
 		

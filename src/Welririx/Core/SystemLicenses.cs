@@ -1,0 +1,8 @@
+namespace Welririx.Core
+{
+	/// <summary>The names of the system licences that components may require.</summary>
+	public static class SystemLicenses
+	{
+		public const string ACCESS = "ACCESS";
+	}
+}
