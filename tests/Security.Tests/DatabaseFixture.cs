@@ -22,10 +22,10 @@ namespace Security.Tests
 			using (NpgsqlConnection server = new NpgsqlConnection(builder.ConnectionString))
 			{
 				server.Open();
-				Run(server, "DROP DATABASE IF EXISTS security_test WITH (FORCE)");
-				Run(server, "CREATE DATABASE security_test");
+				Run(server, "DROP DATABASE IF EXISTS " + Name + " WITH (FORCE)");
+				Run(server, "CREATE DATABASE " + Name);
 			}
-			builder.Database = "security_test";
+			builder.Database = Name;
 			using (NpgsqlConnection database = new NpgsqlConnection(builder.ConnectionString))
 			{
 				database.Open();
@@ -33,6 +33,12 @@ namespace Security.Tests
 			}
 			Environment.SetEnvironmentVariable(ServerApplication.ConnectionStringVariable, builder.ConnectionString);
 			ServerApplication.Start(settingsPath);
+		}
+
+		/// <summary>The test database: security_test, or the name SECURITY_TEST_DATABASE gives.</summary>
+		private static string Name
+		{
+			get { return Environment.GetEnvironmentVariable("SECURITY_TEST_DATABASE") ?? "security_test"; }
 		}
 
 		private static void Run(NpgsqlConnection connection, string sql)
