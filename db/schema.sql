@@ -21,7 +21,7 @@ CREATE SCHEMA IF NOT EXISTS resources;
 -- Users (AccessUserBase). HasNullRec.
 CREATE TABLE IF NOT EXISTS core_accesscontrol.ZACCUSR (
     USRKEY          integer      PRIMARY KEY,       -- RefTable ZEQ_ZACCUSR
-    USRNAME         varchar(20),                    -- unique by the code, not by a constraint
+    USRNAME         varchar(20)  UNIQUE,             -- Key "UNIQUE" in the schema table
     NTUSRNAME       varchar(50),
     AUTHCODE        varchar(50),
     DATAGRP         varchar(10),
