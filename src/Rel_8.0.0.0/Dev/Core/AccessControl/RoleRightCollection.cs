@@ -360,7 +360,7 @@ public Result GetRoleRights(Welririx.Core.Data.CDBProvider Provider, DBOperative
 					foreach(DataRow dr in oData.Tables[0].Rows)
 					{
 						accessId = Provider.GetInt(dr["ACCESSID"]);
-						accList.Add(accessId, accessId);
+						accList[accessId] = accessId;
 					}
 				}
 			}
