@@ -761,14 +761,14 @@ and ait.accessgroupkey = {1}",
 									{
 										var notNullHighVersion = new DBOperativeCollection();
 										notNullHighVersion.Add(new IDOperativeByCommonID("Core.AccessControl", "AccessGroup.LowVersion", ComparisonOperator.IS, "NULL"));
-										notNullHighVersion.Add(new IDOperativeByCommonID("Core.AccessControl", "AccessGroup.LowVersion", ComparisonOperator.GE, ServerApplication.SysConfig.LowAccessVersion));
+										notNullHighVersion.Add(new IDOperativeByCommonID("Core.AccessControl", "AccessGroup.LowVersion", ComparisonOperator.LE, ServerApplication.SysConfig.LowAccessVersion));
 										filterNVer.Add(new IDOpNestCollection(notNullHighVersion, Concatinator.Or, Concatinator.And));
 									}
 									if (ServerApplication.SysConfig.HighAccessVersion != "")
 									{
 										var notNullHighVersion = new DBOperativeCollection();
 										notNullHighVersion.Add(new IDOperativeByCommonID("Core.AccessControl", "AccessGroup.HighVersion", ComparisonOperator.IS, "NULL"));
-										notNullHighVersion.Add(new IDOperativeByCommonID("Core.AccessControl", "AccessGroup.HighVersion", ComparisonOperator.LT, ServerApplication.SysConfig.HighAccessVersion));
+										notNullHighVersion.Add(new IDOperativeByCommonID("Core.AccessControl", "AccessGroup.HighVersion", ComparisonOperator.GT, ServerApplication.SysConfig.HighAccessVersion));
 										filterNVer.Add(new IDOpNestCollection(notNullHighVersion, Concatinator.Or, Concatinator.And));
 									}
 								}
