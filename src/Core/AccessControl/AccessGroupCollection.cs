@@ -259,6 +259,7 @@ namespace Welririx.Core.AccessControl
 			{
 				PermissionName pname = new PermissionName();
 				int key = Converter.ConvertToInt32(reader.GetValue(0));
+				pname.GroupKey = key;
 				pname.GroupName = reader.GetString(1);
 				pname.GroupParent = Converter.ConvertToInt32(reader.GetValue(2));
 				string showThis = reader.GetString(3);
