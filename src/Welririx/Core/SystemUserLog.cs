@@ -75,45 +75,6 @@ namespace Welririx.Core
 		#region Table Properties
 
 		/// <summary>
-		/// Log Key
-		/// </summary>
-		public virtual int LogKey
-		{
-			get
-			{
-				return _systemUserLogBaseData.LOGKEY;
-			}
-			set
-			{
-				bool bFireChangedEvent = false;
-
-				if (_systemUserLogBaseData.LOGKEY != value)
-				{
-					_systemUserLogBaseData.SetDirty("LOGKEY");
-					IsValid = false;
-					IsLoaded = false;
-					bFireChangedEvent = true;
-				}
-
-				if (IsEmptyValue(value))
-				{
-					_systemUserLogBaseData.SetNull("LOGKEY");
-					_systemUserLogBaseData.LOGKEY = NullDefault.IntDefault;
-				}
-				else
-				{
-					_systemUserLogBaseData.SetNotNull("LOGKEY");
-					_systemUserLogBaseData.LOGKEY = value;
-				}
-				if (bFireChangedEvent)
-				{
-					NotifyParent();
-					InternalOnPropertyChanged("LOGKEY", _systemUserLogBaseData.LOGKEY);
-				}
-			}
-		}
-
-		/// <summary>
 		/// User Name
 		/// </summary>
 		public virtual string UserName
@@ -178,44 +139,6 @@ namespace Welririx.Core
 			}
 		}
 
-		/// <summary>
-		/// Added date and time
-		/// </summary>
-		public virtual System.DateTime AddedDateTime
-		{
-			get
-			{
-				if (CanAutoLoad("ADDDTTM")) LoadByKey();
-				return _systemUserLogBaseData.ADDDTTM;
-			}
-			set
-			{
-				if (CanAutoLoad("ADDDTTM")) LoadByKey();
-
-				bool bFireChangedEvent = false;
-
-				if (_systemUserLogBaseData.ADDDTTM != value)
-				{
-					_systemUserLogBaseData.SetDirty("ADDDTTM");
-					bFireChangedEvent = true;
-				}
-
-				if (IsEmptyValue(value))
-				{
-					_systemUserLogBaseData.SetNull("ADDDTTM");
-					_systemUserLogBaseData.ADDDTTM = NullDefault.DateTimeDefault;
-				}
-				else
-				{
-					_systemUserLogBaseData.SetNotNull("ADDDTTM");
-					_systemUserLogBaseData.ADDDTTM = value;
-				}
-
-				if (bFireChangedEvent)
-					InternalOnPropertyChanged("ADDDTTM", _systemUserLogBaseData.ADDDTTM);
-			}
-		}
-
 		// The body shared by the string properties: dirty, null flag, value, changed event.
 		private void SetString(string column, ref string field, string value)
 		{
@@ -270,99 +193,6 @@ namespace Welririx.Core
 
 
 		#region Virtual Functions
-
-		public override object GetDataValue(string name)
-		{
-			object val = null;
-
-			switch (name.ToUpper())
-			{
-				case "ADDDTTM":
-					if (CanAutoLoad(name)) LoadByKey();
-					val = _systemUserLogBaseData.ADDDTTM;
-					break;
-				case "LOGKEY":
-					val = _systemUserLogBaseData.LOGKEY;
-					break;
-				case "SESSIONID":
-					if (CanAutoLoad(name)) LoadByKey();
-					val = _systemUserLogBaseData.SESSIONID;
-					break;
-				case "USRNAME":
-					if (CanAutoLoad(name)) LoadByKey();
-					val = _systemUserLogBaseData.USRNAME;
-					break;
-				case "VALIDSESSION":
-					if (CanAutoLoad(name)) LoadByKey();
-					val = _systemUserLogBaseData.VALIDSESSION;
-					break;
-				case "WINDOWSNAME":
-					if (CanAutoLoad(name)) LoadByKey();
-					val = _systemUserLogBaseData.WINDOWSNAME;
-					break;
-				default:
-					val = base.GetDataValue(name);
-					break;
-			}
-
-			return val;
-		}
-
-		public override Result SetDataValue(string name, object value)
-		{
-			Result result = Result.Success;
-			System.Type columnType = null;
-
-			switch (name.ToUpper())
-			{
-				case "ADDDTTM":
-					if (value is DateTime)
-						AddedDateTime = (DateTime)value;
-					else
-						columnType = typeof(System.DateTime);
-					break;
-				case "LOGKEY":
-					if (value is int)
-						LogKey = (int)value;
-					else
-						columnType = typeof(System.Int32);
-					break;
-				case "SESSIONID":
-					if (value is string)
-						SetString("SESSIONID", ref _systemUserLogBaseData.SESSIONID, (string)value);
-					else
-						columnType = typeof(System.String);
-					break;
-				case "USRNAME":
-					if (value is string)
-						SetString("USRNAME", ref _systemUserLogBaseData.USRNAME, (string)value);
-					else
-						columnType = typeof(System.String);
-					break;
-				case "VALIDSESSION":
-					if (value is string)
-						SetString("VALIDSESSION", ref _systemUserLogBaseData.VALIDSESSION, (string)value);
-					else
-						columnType = typeof(System.String);
-					break;
-				case "WINDOWSNAME":
-					if (value is string)
-						SetString("WINDOWSNAME", ref _systemUserLogBaseData.WINDOWSNAME, (string)value);
-					else
-						columnType = typeof(System.String);
-					break;
-				default:
-					result = base.SetDataValue(name, value);
-					break;
-			}
-
-			if (columnType != null)
-			{
-				result = new Result(28011, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", new string[]{ name, columnType.FullName, Convert.ToString(value) }));
-			}
-
-			return result;
-		}
 
 		override public void SetDefaultValues()
 		{
