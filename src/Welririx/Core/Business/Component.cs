@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Reflection;
 using System.Runtime.Serialization;
 using Welririx.Core.AccessControl;
 using Welririx.Core.Data;
@@ -94,15 +93,7 @@ namespace Welririx.Core.Business
 		{
 			for (Type type = GetType(); type != null && type != typeof(Component); type = type.BaseType)
 			{
-				MethodInfo method = type.GetMethod("GetSchemaTable", BindingFlags.Public | BindingFlags.Static | BindingFlags.DeclaredOnly,
-					null, new Type[] { typeof(SchemaTable).MakeByRefType() }, null);
-				if (method == null)
-				{
-					continue;
-				}
-				object[] args = new object[1];
-				method.Invoke(null, args);
-				SchemaTable parent = (SchemaTable)args[0];
+				SchemaTable parent = SchemaRegistry.DeclaredSchemaTable(type);
 				if (parent == null || parent == oTable)
 				{
 					continue;
@@ -233,13 +224,19 @@ namespace Welririx.Core.Business
 			{
 				foreach (DBRef key in KeyColumns)
 				{
-					if (IsNull(key.Column) || IsEmptyValue(UnderlyingDataStore.GetValue(key.Column)))
+					if (!HasValue(key.Column))
 					{
 						return false;
 					}
 				}
 				return KeyColumns.Count > 0;
 			}
+		}
+
+		/// <summary>Whether the column holds a value: it is not null and not a "no value" default.</summary>
+		private bool HasValue(string column)
+		{
+			return !IsNull(column) && !IsEmptyValue(UnderlyingDataStore.GetValue(column));
 		}
 
 		/// <summary>Whether reading a column should first load the row: its key is set and it has not been loaded yet.</summary>
@@ -249,14 +246,7 @@ namespace Welririx.Core.Business
 			{
 				return false;
 			}
-			foreach (DBRef key in KeyColumns)
-			{
-				if (String.Equals(key.Column, column, StringComparison.OrdinalIgnoreCase))
-				{
-					return false;
-				}
-			}
-			return true;
+			return !IsKey(column);
 		}
 
 		public virtual void SetDefaultValues()
@@ -589,7 +579,7 @@ namespace Welririx.Core.Business
 			Result result = Result.Success;
 			foreach (DBRef key in KeyColumns)
 			{
-				if (IsNull(key.Column) || IsEmptyValue(UnderlyingDataStore.GetValue(key.Column)))
+				if (!HasValue(key.Column))
 				{
 					result = result.Add(new Result(2006, ResultSeverity.Error, LoadLocalString("Component_ErrorRequired", key.Column, GetType().Name)));
 				}

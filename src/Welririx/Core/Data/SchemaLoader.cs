@@ -55,6 +55,20 @@ namespace Welririx.Core.Data
 			return index;
 		}
 
+		/// <summary>The table the type's own public static GetSchemaTable(out SchemaTable) gives; null when it declares none.</summary>
+		internal static SchemaTable DeclaredSchemaTable(Type type)
+		{
+			MethodInfo method = type.GetMethod("GetSchemaTable", BindingFlags.Public | BindingFlags.Static | BindingFlags.DeclaredOnly,
+				null, new Type[] { typeof(SchemaTable).MakeByRefType() }, null);
+			if (method == null || type.IsGenericTypeDefinition)
+			{
+				return null;
+			}
+			object[] args = new object[1];
+			method.Invoke(null, args);
+			return (SchemaTable)args[0];
+		}
+
 		private static void Load()
 		{
 			Dictionary<string, SchemaTable> byCommonId = new Dictionary<string, SchemaTable>(StringComparer.OrdinalIgnoreCase);
@@ -62,15 +76,7 @@ namespace Welririx.Core.Data
 			_byMoniker = new Dictionary<string, SchemaTable>(StringComparer.OrdinalIgnoreCase);
 			foreach (Type type in typeof(SchemaRegistry).Assembly.GetTypes())
 			{
-				MethodInfo method = type.GetMethod("GetSchemaTable", BindingFlags.Public | BindingFlags.Static | BindingFlags.DeclaredOnly,
-					null, new Type[] { typeof(SchemaTable).MakeByRefType() }, null);
-				if (method == null || type.IsGenericTypeDefinition)
-				{
-					continue;
-				}
-				object[] args = new object[1];
-				method.Invoke(null, args);
-				SchemaTable table = (SchemaTable)args[0];
+				SchemaTable table = DeclaredSchemaTable(type);
 				if (table == null)
 				{
 					continue;
