@@ -5,7 +5,9 @@
 --   default "GETDATE()" = now(); an empty default = no default.
 -- Identifiers are unquoted, so the code's mixed-case SQL (Core_AccessControl.rolerights,
 -- CORE_ACCESSCONTROL.ROLERIGHTS, ...) resolves to the same lower-case names.
--- No foreign-key, unique or check constraints: the components validate their own data.
+-- The relations the components declare (their CRelations) are foreign keys; where the module deletes a
+-- parent row and leaves its dependants to the database, they cascade. No check constraints.
+-- Names that the module compares or caches upper-cased take the case-blind collation nocase.
 -- Key columns with a RefTable ("ZEQ_...") take their next value from the sequence of that name.
 -- Tables with HasNullRec = true hold their null record, key 1.
 -- The script can be run again on a database that already has the schema.
@@ -14,6 +16,10 @@ CREATE SCHEMA IF NOT EXISTS core_accesscontrol;
 CREATE SCHEMA IF NOT EXISTS core;
 CREATE SCHEMA IF NOT EXISTS resources;
 
+-- Case-blind comparison (ICU, nondeterministic): = and UNIQUE ignore case, as the module's UPPER(...) SQL does.
+CREATE COLLATION IF NOT EXISTS core_accesscontrol.nocase
+    (provider = icu, locale = 'und-u-ks-level2', deterministic = false);
+
 ---------------------------------------------------------------------------------------------
 -- core_accesscontrol
 ---------------------------------------------------------------------------------------------
@@ -21,8 +27,8 @@ CREATE SCHEMA IF NOT EXISTS resources;
 -- Users (AccessUserBase). HasNullRec.
 CREATE TABLE IF NOT EXISTS core_accesscontrol.ZACCUSR (
     USRKEY          integer      PRIMARY KEY,       -- RefTable ZEQ_ZACCUSR
-    USRNAME         varchar(20)  UNIQUE,             -- Key "UNIQUE" in the schema table
-    NTUSRNAME       varchar(50),
+    USRNAME         varchar(20)  COLLATE core_accesscontrol.nocase UNIQUE, -- Key "UNIQUE" in the schema table
+    NTUSRNAME       varchar(50)  COLLATE core_accesscontrol.nocase,
     AUTHCODE        varchar(50),
     DATAGRP         varchar(10),
     EMPID           varchar(12)  DEFAULT ' ',       -- ' ' = no employee (Resources.EMPLOYEE)
@@ -55,7 +61,7 @@ CREATE SEQUENCE IF NOT EXISTS core_accesscontrol.zeq_zusrlog START 2;
 -- Access groups (AccessGroupBase), a tree through PARENTKEY under the root group 999. HasNullRec.
 CREATE TABLE IF NOT EXISTS core_accesscontrol.ACCESSGROUPS (
     GROUPKEY        integer      PRIMARY KEY,       -- RefTable ZEQ_ACCESSGROUPS
-    GROUPNAME       varchar(70),
+    GROUPNAME       varchar(70)  COLLATE core_accesscontrol.nocase,
     PARENTKEY       integer      DEFAULT 1,         -- ACCESSGROUPS.GROUPKEY
     DISPLAY         varchar(1)   DEFAULT 'Y',
     HIVERSION       varchar(10),
@@ -74,7 +80,7 @@ CREATE SEQUENCE IF NOT EXISTS core_accesscontrol.zeq_accessgroups START 1000;
 -- Access items (AccessItemBase). HasNullRec. Ids at or above 1 000 000 are agency ids.
 CREATE TABLE IF NOT EXISTS core_accesscontrol.ACCESSITEMS (
     ACCESSID        integer      PRIMARY KEY,       -- RefTable ZEQ_ACCESSITEMS
-    ACCESSNAME      varchar(100),
+    ACCESSNAME      varchar(100) COLLATE core_accesscontrol.nocase,
     ACCESSGROUPKEY  integer      DEFAULT 1,         -- ACCESSGROUPS.GROUPKEY
     GROUPPERMISSION varchar(1)   DEFAULT 'N',
     HIVERSION       varchar(10),
@@ -165,7 +171,7 @@ LANGUAGE sql STABLE
 AS $$
     WITH RECURSIVE grouppath (groupkey, path) AS (
         -- the root itself has the empty path
-        SELECT g.groupkey, CAST('' AS varchar)
+        SELECT g.groupkey, CAST('' AS varchar) COLLATE core_accesscontrol.nocase
           FROM core_accesscontrol.accessgroups g
          WHERE g.groupkey = 999
         UNION ALL
@@ -211,9 +217,9 @@ $$;
 -- Sessions of logged-in users (AccessUser: CORE.SYSUSERLOG).
 CREATE TABLE IF NOT EXISTS core.SYSUSERLOG (
     LOGKEY          integer      PRIMARY KEY,
-    USRNAME         varchar(20),
-    WINDOWSNAME     varchar(50),
-    SESSIONID       varchar(100),
+    USRNAME         varchar(20)  COLLATE core_accesscontrol.nocase,
+    WINDOWSNAME     varchar(50)  COLLATE core_accesscontrol.nocase,
+    SESSIONID       varchar(100) COLLATE core_accesscontrol.nocase,
     VALIDSESSION    varchar(1)   DEFAULT 'N',
     ADDDTTM         timestamp    DEFAULT now()
 );
@@ -254,3 +260,39 @@ CREATE TABLE IF NOT EXISTS resources.IDENTITY (
 -- The employee a user without one points to: EMPID ' ' (AccessUser.Employee).
 INSERT INTO resources.EMPLOYEE (EMPID) VALUES (' ')
     ON CONFLICT DO NOTHING;
+
+---------------------------------------------------------------------------------------------
+-- Foreign keys: the components' CRelations, added once the null records exist.
+-- A group's items, an item's and a role's rights, a role's users and sub-roles, a user's role users and logs
+-- go with their parent row; a group's sub-groups (AccessGroup.Delete removes them first) and a user's
+-- employee stay plain.
+---------------------------------------------------------------------------------------------
+
+ALTER TABLE core_accesscontrol.ACCESSGROUPS DROP CONSTRAINT IF EXISTS FK_ACCESSGROUPS_1,
+    ADD CONSTRAINT FK_ACCESSGROUPS_1 FOREIGN KEY (PARENTKEY) REFERENCES core_accesscontrol.ACCESSGROUPS (GROUPKEY);
+ALTER TABLE core_accesscontrol.ACCESSITEMS DROP CONSTRAINT IF EXISTS FK_ACCESSITEMS_1,
+    ADD CONSTRAINT FK_ACCESSITEMS_1 FOREIGN KEY (ACCESSGROUPKEY) REFERENCES core_accesscontrol.ACCESSGROUPS (GROUPKEY)
+    ON DELETE CASCADE;
+ALTER TABLE core_accesscontrol.ROLERIGHTS DROP CONSTRAINT IF EXISTS FK_ROLERIGHTS_2,
+    ADD CONSTRAINT FK_ROLERIGHTS_2 FOREIGN KEY (ACCESSID) REFERENCES core_accesscontrol.ACCESSITEMS (ACCESSID)
+    ON DELETE CASCADE;
+ALTER TABLE core_accesscontrol.ROLERIGHTS DROP CONSTRAINT IF EXISTS FK_ROLERIGHTS,
+    ADD CONSTRAINT FK_ROLERIGHTS FOREIGN KEY (ROLEKEY) REFERENCES core_accesscontrol.ACCESSROLES (ROLEKEY)
+    ON DELETE CASCADE;
+ALTER TABLE core_accesscontrol.ROLEUSERS DROP CONSTRAINT IF EXISTS FK_ROLEUSERS_1,
+    ADD CONSTRAINT FK_ROLEUSERS_1 FOREIGN KEY (ROLEKEY) REFERENCES core_accesscontrol.ACCESSROLES (ROLEKEY)
+    ON DELETE CASCADE;
+ALTER TABLE core_accesscontrol.ROLEUSERS DROP CONSTRAINT IF EXISTS FK_ZROLEUSR_2,
+    ADD CONSTRAINT FK_ZROLEUSR_2 FOREIGN KEY (USRKEY) REFERENCES core_accesscontrol.ZACCUSR (USRKEY)
+    ON DELETE CASCADE;
+ALTER TABLE core_accesscontrol.SUBROLES DROP CONSTRAINT IF EXISTS FK_SUBROLES_1,
+    ADD CONSTRAINT FK_SUBROLES_1 FOREIGN KEY (ROLEKEY) REFERENCES core_accesscontrol.ACCESSROLES (ROLEKEY)
+    ON DELETE CASCADE;
+ALTER TABLE core_accesscontrol.SUBROLES DROP CONSTRAINT IF EXISTS FK_SUBROLES_2,
+    ADD CONSTRAINT FK_SUBROLES_2 FOREIGN KEY (PARENT) REFERENCES core_accesscontrol.ACCESSROLES (ROLEKEY)
+    ON DELETE CASCADE;
+ALTER TABLE core_accesscontrol.ZUSRLOG DROP CONSTRAINT IF EXISTS FK_ZUSRLOG_USRKEY,
+    ADD CONSTRAINT FK_ZUSRLOG_USRKEY FOREIGN KEY (USRKEY) REFERENCES core_accesscontrol.ZACCUSR (USRKEY)
+    ON DELETE CASCADE;
+ALTER TABLE core_accesscontrol.ZACCUSR DROP CONSTRAINT IF EXISTS FK_ZACCUSR_EMPID,
+    ADD CONSTRAINT FK_ZACCUSR_EMPID FOREIGN KEY (EMPID) REFERENCES resources.EMPLOYEE (EMPID);

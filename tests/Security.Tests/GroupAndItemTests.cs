@@ -193,6 +193,12 @@ namespace Security.Tests
 			AccessGroup mid = Builders.Group(user, top.AccessGroupKey);
 			AccessGroup leaf = Builders.Group(user, mid.AccessGroupKey);
 			AccessGroup sibling = Builders.Group(user, top.AccessGroupKey);
+			AccessItem print = Builders.Item(user, top.AccessGroupKey);
+			AccessItem close = Builders.Item(user, leaf.AccessGroupKey);
+			AccessRole role = Builders.Role(user);
+			Builders.Grant(user, role, print.AccessId, close.AccessId);
+			Builders.Member(user, role, user);
+			Assert.True(user.HasAccess(print.AccessId));
 			Result res;
 			Assert.Equal(leaf.AccessGroupKey, user.GetGroupId(out res, top.AccessGroupName, mid.AccessGroupName, leaf.AccessGroupName));
 			res.Assert();
@@ -203,6 +209,12 @@ namespace Security.Tests
 
 			Assert.Empty(Rows("SELECT groupkey FROM core_accesscontrol.accessgroups WHERE groupkey IN ("
 				+ String.Join(",", top.AccessGroupKey, mid.AccessGroupKey, leaf.AccessGroupKey, sibling.AccessGroupKey) + ")").Rows);
+			// their items, permission items included, and the rights to them go with them
+			Assert.Empty(Rows("SELECT accessid FROM core_accesscontrol.accessitems WHERE accessgroupkey IN ("
+				+ String.Join(",", top.AccessGroupKey, mid.AccessGroupKey, leaf.AccessGroupKey, sibling.AccessGroupKey) + ")").Rows);
+			Assert.Empty(Rows("SELECT accessid FROM core_accesscontrol.rolerights WHERE rolekey = " + role.RoleKey).Rows);
+			user.RefreshAuthorizationManager().Assert();
+			Assert.False(user.HasAccess(print.AccessId));
 			user.GetGroupId(out res, top.AccessGroupName, mid.AccessGroupName, leaf.AccessGroupName);
 			Assert.True(res.HasFailed);
 
@@ -292,7 +304,7 @@ namespace Security.Tests
 			Builders.Item(user, other.AccessGroupKey, "Print");
 			Assert.Equal("Edit,Print", ItemNames(group.AccessGroupKey));
 
-			Assert.Contains(2001L, Codes(NewItem(user, group.AccessGroupKey, "Print").Add()));
+			Assert.Contains(2001L, Codes(NewItem(user, group.AccessGroupKey, "PRINT").Add()));
 			Assert.Equal("Edit,Print", ItemNames(group.AccessGroupKey));
 			// an item without a group, or with a group that does not exist
 			Assert.Contains(2934000L, Codes(NewItem(user, 0, "Loose").Add()));
@@ -335,6 +347,10 @@ namespace Security.Tests
 			AccessGroup group = Builders.Group(user);
 			AccessItem print = Builders.Item(user, group.AccessGroupKey, "Print");
 			Builders.Item(user, group.AccessGroupKey, "Edit");
+			AccessRole role = Builders.Role(user);
+			Builders.Grant(user, role, print.AccessId);
+			Builders.Member(user, role, user);
+			Assert.True(user.HasAccess(print.AccessId));
 			Result res;
 			Assert.Equal(print.AccessId, user.GetAccessId(out res, group.AccessGroupName, "Print"));
 
@@ -345,6 +361,10 @@ namespace Security.Tests
 			Assert.Equal("Edit", ItemNames(group.AccessGroupKey));
 			user.GetAccessId(out res, group.AccessGroupName, "Print");
 			Assert.True(res.HasFailed);
+			// the rights to it go with it
+			Assert.Empty(Rows("SELECT accessid FROM core_accesscontrol.rolerights WHERE rolekey = " + role.RoleKey).Rows);
+			user.RefreshAuthorizationManager().Assert();
+			Assert.False(user.HasAccess(print.AccessId));
 		}
 
 		[Fact]

@@ -80,8 +80,27 @@ namespace Security.Tests
 			role.Update().Assert();
 			Assert.Equal("clerks", Query("SELECT roledesc FROM core_accesscontrol.accessroles WHERE rolekey = " + role.RoleKey).Rows[0][0]);
 
+			// its rights, its users and its sub-roles go with it
+			AccessGroup group;
+			int[] items;
+			AccessUser member = Setup(1, out group, out items);
+			Builders.Grant(user, role, items[0]);
+			Builders.Member(user, role, member);
+			SubRole sub = New<SubRole>(user);
+			sub.Role = Builders.Role(user);
+			sub.RoleParent = role;
+			sub.Add().Assert();
+			RoleRightCollection rights = New<RoleRightCollection>(user);
+			Result res = Result.Success;
+			Assert.True(rights.HaveRoleRights(Provider, member.UserKey, items[0], ref res));
+
 			role.Delete().Assert();
 			Assert.Equal(0, Query("SELECT rolekey FROM core_accesscontrol.accessroles WHERE rolekey = " + role.RoleKey).Rows.Count);
+			foreach (string table in new[] { "rolerights WHERE rolekey", "roleusers WHERE rolekey", "subroles WHERE parent" })
+			{
+				Assert.Empty(Query("SELECT 1 FROM core_accesscontrol." + table + " = " + role.RoleKey).Rows);
+			}
+			Assert.False(rights.HaveRoleRights(Provider, member.UserKey, items[0], ref res));
 
 			AccessRole never = New<AccessRole>(user);
 			never.RoleName = "never added";
@@ -178,6 +197,9 @@ namespace Security.Tests
 			DataTable rows = Query("SELECT addby, adddttm FROM core_accesscontrol.rolerights WHERE rolekey = " + role.RoleKey);
 			Assert.All(rows.Rows.Cast<DataRow>(), r => Assert.Equal(user.UserName, r["addby"]));
 			Assert.All(rows.Rows.Cast<DataRow>(), r => Assert.NotEqual(DBNull.Value, r["adddttm"]));
+			// a role that does not exist gets no rights
+			Assert.True(right.AddRoleRights(user.UsersDefaultProvider, 987654, new ArrayList(items)).HasFailed);
+			Assert.Empty(Rights(987654));
 
 			AccessRole empty = Builders.Role(user);
 			Result result = right.AddRoleRights(user.UsersDefaultProvider, empty.RoleKey, new ArrayList { null });

@@ -185,6 +185,8 @@ namespace Security.Tests
 			List<string> itemList = new List<string> { top.AccessGroupName, sub.AccessGroupName, item.AccessName };
 			Result res;
 
+			// names match without case, on a cold cache as on a warm one
+			Assert.Equal(sub.AccessGroupKey, user.GetGroupId(out res, top.AccessGroupName.ToUpper(), sub.AccessGroupName.ToUpper()));
 			Assert.Equal(item.AccessId, user.GetAccessId(groupList, item.AccessName, out res));
 			Assert.Equal(item.AccessId, user.GetAccessId(out res, top.AccessGroupName, sub.AccessGroupName, item.AccessName));
 			Assert.Equal(item.AccessId, user.GetAccessId(itemList, out res));

@@ -60,8 +60,9 @@ namespace Security.Tests
 		[Fact]
 		public void UserAddLoadByIdUpdateDelete()
 		{
-			AccessUser user = Builders.User();
+			AccessUser user = Builders.User(Password);
 			Assert.True(user.UserKey > 1);
+			Builders.Member(user, Builders.Role(user), user);
 
 			AccessUser byName = NewUser(user);
 			byName.UserName = user.UserName;
@@ -75,9 +76,16 @@ namespace Security.Tests
 			AccessUser fresh = Reload(user);
 			Assert.Equal("DG1", fresh.DataGroup);
 			Assert.Equal("DOM\\" + user.UserName, fresh.WindowsName);
+			// a name that differs only in case is the same name
+			AccessUser twin = NewUser(user);
+			twin.UserName = user.UserName.ToUpper();
+			Assert.True(twin.Add().HasFailed);
 
 			fresh.Delete().Assert();
 			Assert.Equal(0, Rows("zaccusr", user.UserKey).Count);
+			// its user logs and role users go with it
+			Assert.Equal(0, Rows("zusrlog", user.UserKey).Count);
+			Assert.Equal(0, Rows("roleusers", user.UserKey).Count);
 			AccessUser gone = NewUser(user);
 			gone.UserName = user.UserName;
 			Assert.True(gone.LoadByID().IsNoDataFound);
