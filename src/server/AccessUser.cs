@@ -1067,7 +1067,7 @@ SELECT * from Core_AccessControl.accessgroups where groupkey = {0}",
 
 		bool IAccessUser.HasAccess(string groupName, string itemName)
 		{
-			IList<string> accessPath = groupName.Split('/');
+			IList<string> accessPath = UnescapeAccessPath(groupName);
 			accessPath = new List<string>(accessPath);
 			accessPath.Add(itemName);
 			return HasAccess(accessPath);
@@ -1076,13 +1076,13 @@ SELECT * from Core_AccessControl.accessgroups where groupkey = {0}",
 		bool IAccessUser.HaveAccRight(string accPath, string accPath2)
 		{
 			//deferenced version
-			return (HasAccess(accPath.Split('/'))
-				&& HasAccess(accPath2.Split('/')));
+			return (HasAccess(UnescapeAccessPath(accPath))
+				&& HasAccess(UnescapeAccessPath(accPath2)));
 		}
 
 		bool IAccessUser.HaveAccRight(string path)
 		{
-			return HasAccess(path.Split('/'));
+			return HasAccess(UnescapeAccessPath(path));
 		}
 
 		Result IAccessUser.GetAccPath(int AccId, out string path)
@@ -1094,7 +1094,7 @@ SELECT * from Core_AccessControl.accessgroups where groupkey = {0}",
 			{
 				string[] pathAsArray = new string[pathAsList.Count];
 				pathAsList.CopyTo(pathAsArray, 0);
-				path = string.Join("/", pathAsArray);
+				path = EscapeAccessPath(pathAsArray);
 			}
 			else
 				path = string.Empty;
@@ -1105,7 +1105,7 @@ SELECT * from Core_AccessControl.accessgroups where groupkey = {0}",
 		int IAccessUser.GetAccessId(string groupPathName, string accessItemName, out Result res)
 		{
 			//deferenced version
-			IList<string> groupPath = groupPathName.Split('/');
+			IList<string> groupPath = UnescapeAccessPath(groupPathName);
 			groupPath = new List<string>(groupPath);
 			groupPath.Add(accessItemName);
 			return GetAccessId(groupPath, out res);
@@ -1114,13 +1114,13 @@ SELECT * from Core_AccessControl.accessgroups where groupkey = {0}",
 		int IAccessUser.GetAccessId(string accPath, out Result res)
 		{
 			//deferenced version
-			return GetAccessId(out res, accPath.Split('/'));
+			return GetAccessId(out res, UnescapeAccessPath(accPath));
 		}
 
 		int IAccessUser.GetGroupId(string grpPath, out Result res)
 		{
 			//deferenced version
-			return GetGroupId(out res, grpPath.Split('/'));
+			return GetGroupId(out res, UnescapeAccessPath(grpPath));
 		}
 
 		Result IAccessUser.GetGrpPath(int GrpId, out string path)
@@ -1134,7 +1134,7 @@ SELECT * from Core_AccessControl.accessgroups where groupkey = {0}",
 			{
 				string[] pathAsArray = new string[pathAsList.Count];
 				pathAsList.CopyTo(pathAsArray, 0);
-				path = string.Join("/", pathAsArray);
+				path = EscapeAccessPath(pathAsArray);
 			}
 			else
 				path = string.Empty;

@@ -474,7 +474,7 @@ namespace Security.Tests
 			try
 			{
 				config.LowAccessVersion = "5";
-				config.HighAccessVersion = "5";
+				config.HighAccessVersion = "6";
 				AccessGroupCollection groups = New<AccessGroupCollection>(user, "AccessGroupCollection");
 				groups.GetallAccessGroups(Provider).Assert();
 				AssertInForce(groupKeys, groups.Cast<AccessGroup>().Select(g => g.AccessGroupKey));

@@ -247,11 +247,12 @@ namespace Security.Tests
 		{
 			AccessUser user = Builders.User();
 			AccessGroup top = Builders.Group(user);
-			AccessGroup sub = Builders.Group(user, top.AccessGroupKey);
+			AccessGroup sub = Builders.Group(user, top.AccessGroupKey, Builders.Unique(@"In/Out\"));
 			AccessItem item = Builders.Item(user, sub.AccessGroupKey);
 			IAccessUser asInterface = user;
 			IList<string> path;
 			string text;
+			Result res;
 
 			user.GetAccessPath(item.AccessId, out path).Assert();
 			Assert.Equal(new[] { top.AccessGroupName, sub.AccessGroupName, item.AccessName }, path);
@@ -259,10 +260,12 @@ namespace Security.Tests
 			Assert.Equal(new[] { top.AccessGroupName, sub.AccessGroupName }, path);
 			user.GetGroupPath(999, out path).Assert();
 			Assert.Empty(path);
+			// a '/' in a name is escaped, so the path one form gives, another resolves
 			asInterface.GetAccPath(item.AccessId, out text).Assert();
-			Assert.Equal(top.AccessGroupName + "/" + sub.AccessGroupName + "/" + item.AccessName, text);
+			Assert.Equal(item.AccessId, asInterface.GetAccessId(text, out res));
 			asInterface.GetGrpPath(sub.AccessGroupKey, out text).Assert();
-			Assert.Equal(top.AccessGroupName + "/" + sub.AccessGroupName, text);
+			Assert.Equal(sub.AccessGroupKey, asInterface.GetGroupId(text, out res));
+			Assert.Equal(item.AccessId, asInterface.GetAccessId(text, item.AccessName, out res));
 
 			Assert.Equal(2934002L, user.GetAccessPath(1, out path).Code);
 			Assert.Equal(2934002L, user.GetAccessPath(int.MaxValue - 1, out path).Code);

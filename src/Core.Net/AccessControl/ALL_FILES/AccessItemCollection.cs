@@ -65,7 +65,7 @@ namespace Welririx.Core.AccessControl
             {
                 DBOperativeCollection oNestedWhere = new DBOperativeCollection();
                 oNestedWhere.Add(new IDOperativeByCommonID("Core.AccessControl", "AccessItem.HighVersion", ComparisonOperator.IsNull, "null"));
-                oNestedWhere.Add(new IDOperativeByCommonID("Core.AccessControl", "AccessItem.HighVersion", ComparisonOperator.NotEqual, ServerApplication.SysConfig.HighAccessVersion));
+                oNestedWhere.Add(new IDOperativeByCommonID("Core.AccessControl", "AccessItem.HighVersion", ComparisonOperator.Greater, ServerApplication.SysConfig.HighAccessVersion));
                 oWhere.Add(new IDOpNestCollection(oNestedWhere, Concatinator.Or, Concatinator.And));
             }
         }
@@ -169,7 +169,7 @@ namespace Welririx.Core.AccessControl
             {
                 DBOperativeCollection oNestedWhere = new DBOperativeCollection();
                 oNestedWhere.Add(new IDOperativeByCommonID("Core.AccessControl", "AccessItem.HighVersion", ComparisonOperator.IsNull, "null"));
-                oNestedWhere.Add(new IDOperativeByCommonID("Core.AccessControl", "AccessItem.HighVersion", ComparisonOperator.NotEqual, ServerApplication.SysConfig.HighAccessVersion));
+                oNestedWhere.Add(new IDOperativeByCommonID("Core.AccessControl", "AccessItem.HighVersion", ComparisonOperator.Greater, ServerApplication.SysConfig.HighAccessVersion));
                 oWhere.Add(new IDOpNestCollection(oNestedWhere, Concatinator.Or, Concatinator.And));
             }
 
@@ -213,7 +213,7 @@ namespace Welririx.Core.AccessControl
             {
                 DBOperativeCollection oNestedWhere = new DBOperativeCollection();
                 oNestedWhere.Add(new IDOperativeByCommonID("Core.AccessControl", "AccessItem.HighVersion", ComparisonOperator.IsNull, "null"));
-                oNestedWhere.Add(new IDOperativeByCommonID("Core.AccessControl", "AccessItem.HighVersion", ComparisonOperator.NotEqual, ServerApplication.SysConfig.HighAccessVersion));
+                oNestedWhere.Add(new IDOperativeByCommonID("Core.AccessControl", "AccessItem.HighVersion", ComparisonOperator.Greater, ServerApplication.SysConfig.HighAccessVersion));
                 oWhere.Add(new IDOpNestCollection(oNestedWhere, Concatinator.Or, Concatinator.And));
             }
 
