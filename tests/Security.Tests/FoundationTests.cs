@@ -133,7 +133,7 @@ namespace Security.Tests
 			success += Result.NoDataFound;
 			Assert.True(Result.Success.IsSuccess);
 			Assert.False(Result.Success.IsNoDataFound);
-			Assert.Equal(Result.DEF_SUCCESS, Result.Success[0].Code);
+			Assert.Equal(Result.DEF_OK, Result.Success[0].Code);
 			Assert.True(Result.NoDataFound.IsSuccess);
 			Assert.Equal(Result.NoDataFound.Code, success.Code);
 			Assert.Equal(1, (Result.NoDataFound + error).Code);

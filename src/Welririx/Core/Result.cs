@@ -58,13 +58,16 @@ namespace Welririx.Core
 	[Serializable()]
 	public class Result
 	{
-		public const long DEF_SUCCESS = 0;
+		/// <summary>The code of a plain success.</summary>
+		public const long DEF_OK = 0;
+		/// <summary>The code GetChild answers when it has just made the child (the generated components test it, or 30).</summary>
+		public const long DEF_SUCCESS = 30;
 		public const long DEF_NODATAFOUND = 100;
 
 		private readonly List<ResultItem> _items = new List<ResultItem>();
 
 		public Result()
-			: this(DEF_SUCCESS, ResultSeverity.Success, "")
+			: this(DEF_OK, ResultSeverity.Success, "")
 		{
 		}
 

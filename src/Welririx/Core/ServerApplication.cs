@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text.Json;
 using Welririx.Core.AccessControl;
 using Welririx.Core.Business;
@@ -141,12 +142,12 @@ namespace Welririx.Core
 		}
 
 		/// <summary>
-		/// A new component of the class the moniker names (null when none), joined to its parent and its user; it works
-		/// on the user's provider, else the parent's, else the default one.
+		/// A new component of the class the moniker names in any loaded assembly, so that the product's other modules hand
+		/// in theirs (null when none); it works on the user's provider, else the parent's, else the default one.
 		/// </summary>
 		public static object NewComponent(string moniker, IComponent parent, IAccessUser user)
 		{
-			Type type = typeof(ServerApplication).Assembly.GetType(moniker);
+			Type type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(moniker)).FirstOrDefault(t => t != null);
 			if (type == null || type.IsAbstract)
 			{
 				return null;

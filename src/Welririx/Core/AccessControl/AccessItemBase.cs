@@ -100,7 +100,7 @@ namespace Welririx.Core.AccessControl
                     _accessItemBaseData.SetNotNull("ACCESSGROUPKEY");
                 }
                 oResult = GetChild( "Welririx.Core.AccessControl.AccessGroup", "AccessGroup", ref oComponent, true );
-                if(oResult[0].Code==30) 
+                if(oResult[0].Code==Result.DEF_SUCCESS) 
                     {
                     ((IAccessGroupBase)(IAccessGroup)oComponent).AccessGroupKey = this._accessItemBaseData.ACCESSGROUPKEY;
                 } 

@@ -403,7 +403,7 @@ namespace Welririx.Core.Business
 				return new Result(2005, ResultSeverity.Error, "No component is known as " + moniker + ".");
 			}
 			m_children[name] = child;
-			return new Result(30, ResultSeverity.Information, "The child " + name + " was created.");
+			return new Result(Result.DEF_SUCCESS, ResultSeverity.Information, "The child " + name + " was created.");
 		}
 
 		protected void SetChild(string moniker, string name, IComponent value)
