@@ -147,7 +147,8 @@ namespace Welririx.Core
 		/// </summary>
 		public static object NewComponent(string moniker, IComponent parent, IAccessUser user)
 		{
-			Type type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(moniker)).FirstOrDefault(t => t != null);
+			Type type = typeof(ServerApplication).Assembly.GetType(moniker)
+				?? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(moniker)).FirstOrDefault(t => t != null);
 			if (type == null || type.IsAbstract)
 			{
 				return null;
