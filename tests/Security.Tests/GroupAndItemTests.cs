@@ -163,20 +163,29 @@ namespace Security.Tests
 			Builders.Item(user, template.AccessGroupKey, "Edit");
 			AccessGroup sub = Builders.Group(user, template.AccessGroupKey);
 			Builders.Item(user, sub.AccessGroupKey, "View");
+			AccessGroup twin = Builders.Group(user, template.AccessGroupKey);
 			AccessGroup clone = Builders.Group(user);
-			Builders.Item(user, clone.AccessGroupKey, "Print");
+			// an item and a sub-group whose names differ from the template's only in case are the template's own
+			Builders.Item(user, clone.AccessGroupKey, "PRINT");
+			Builders.Group(user, clone.AccessGroupKey, twin.AccessGroupName.ToUpperInvariant());
 
 			clone.SourceGroupKey = template.AccessGroupKey;
 			clone.Update().Assert();
 
 			Assert.Equal(template.AccessGroupKey, Rows("SELECT sourcegrpkey FROM core_accesscontrol.accessgroups WHERE groupkey = " + clone.AccessGroupKey).Rows[0][0]);
-			Assert.Equal("Edit,Print", ItemNames(clone.AccessGroupKey));
+			Assert.Equal("Edit,PRINT", ItemNames(clone.AccessGroupKey));
 			DataTable subs = SubGroups(clone.AccessGroupKey);
-			Assert.Single(subs.Rows);
-			Assert.Equal(sub.AccessGroupName, subs.Rows[0]["groupname"]);
-			int newSub = Convert.ToInt32(subs.Rows[0]["groupkey"]);
+			Assert.Equal(2, subs.Rows.Count);
+			int newSub = Convert.ToInt32(subs.Rows.Cast<DataRow>().Single(r => (string)r["groupname"] == sub.AccessGroupName)["groupkey"]);
 			Assert.Equal("View", ItemNames(newSub));
 			Assert.Equal(1, PermissionItems(newSub));
+
+			// a second update of the same instance saves its change and brings in what the template gained since
+			Builders.Item(user, template.AccessGroupKey, "Close");
+			clone.AccessGroupName = Builders.Unique("g");
+			clone.Update().Assert();
+			Assert.Equal(clone.AccessGroupName, Rows("SELECT groupname FROM core_accesscontrol.accessgroups WHERE groupkey = " + clone.AccessGroupKey).Rows[0][0]);
+			Assert.Equal("Close,Edit,PRINT", ItemNames(clone.AccessGroupKey));
 
 			// an update that clears the name is refused and leaves the stored name
 			AccessGroup plain = Builders.Group(user);

@@ -299,7 +299,7 @@ namespace Welririx.Core.AccessControl
 				oNewRes = Role.CheckRequiredIDs();
 			} 			
 	
-			if (Role.IsNullRec || IsNull("ROLEKEY") || !oNewRes.IsSuccess)
+			if (Role == null || Role.IsNullRec || IsNull("ROLEKEY") || !oNewRes.IsSuccess)
 			{
 				oResult = oResult.Add(oNewRes);
 				oResult = oResult.Add(new Result(2932001, ResultSeverity.Error, LoadLocalString("Component_ErrorRequired", "Role", "SubRole")));

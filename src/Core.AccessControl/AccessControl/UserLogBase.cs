@@ -401,7 +401,7 @@ namespace Welririx.Core.AccessControl
 			{
 				resultOfChildrenRequiredTests = User.CheckRequiredIDs();
 			}
-			if (User.IsNullRec || IsNull("USRKEY") || !resultOfChildrenRequiredTests.IsSuccess)
+			if (User == null || User.IsNullRec || IsNull("USRKEY") || !resultOfChildrenRequiredTests.IsSuccess)
 			{
 				result = result.Add(resultOfChildrenRequiredTests);
 				result = result.Add(new Result(2563001, ResultSeverity.Error, LoadLocalString("Component_ErrorRequired", new string[] { "User", "UserLog" })));

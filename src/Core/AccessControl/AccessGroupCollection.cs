@@ -23,7 +23,7 @@ namespace Welririx.Core.AccessControl
 		{
 			Result operaRsult=Result.Success;
 			
-			DataSet objDataSet;
+			DataSet objDataSet = null;
 			CDBSchema cdbSchema = null;
 			DBOperativeCollection dbOperRequest = new DBOperativeCollection();
 			dbOperRequest.Add(new IDOperativeByCommonID("Core.AccessControl","AccessGroup.AccessGroupKey"));
@@ -61,8 +61,8 @@ namespace Welririx.Core.AccessControl
 			operaRsult = schemaLoader.GenerateSchemaByCommonID("Core.AccessControl","AccessGroup",ref cdbSchema);
 	
 			//Set up the DataSource
-			ds.Init(cdbSchema,Provider);
-			operaRsult = ds.Select_AsSingleTable(dbOperRequest,dbOperKeys,dbOperOrder,null,0,out objDataSet);
+			if (operaRsult.IsSuccess) operaRsult = ds.Init(cdbSchema,Provider);
+			if (operaRsult.IsSuccess) operaRsult = ds.Select_AsSingleTable(dbOperRequest,dbOperKeys,dbOperOrder,null,0,out objDataSet);
 
 			if(operaRsult.IsSuccess)
 			{
@@ -210,7 +210,7 @@ namespace Welririx.Core.AccessControl
 				}
 				if (result.IsSuccess && firstTime==0)
 				{
-					GetProvider().Commit("CopyGroups");
+					result = GetProvider().Commit("CopyGroups");
 				}
 				else if (result.IsSuccess && firstTime != 0)
 				{

@@ -102,7 +102,7 @@ namespace Welririx.Core.AccessControl
 										newAcItem.AccessGroup.AccessGroupKey = DestinationKey;
 										newAcItem.AccessName = acItem.AccessName;
 
-										ret = newAcItem.BeginTransaction("RecursiveUpdate");
+										ret += newAcItem.BeginTransaction("RecursiveUpdate");
 
 										try
 										{
@@ -178,7 +178,7 @@ namespace Welririx.Core.AccessControl
 									}
 
 									//Update the Access Items for the cloned access group
-									RecursiveUpdate(grp.AccessGroupKey,newDestinationKey);
+									ret += RecursiveUpdate(grp.AccessGroupKey,newDestinationKey);
 								}
 							}
 						}
@@ -194,7 +194,7 @@ namespace Welririx.Core.AccessControl
 
 			foreach( IAccessItem MemItem in Coll )
 			{
-				if(MemItem.AccessName == AccessName)
+				if(String.Compare(MemItem.AccessName, AccessName, true) == 0)
 				{
 					ret = true;
 					break;
@@ -211,7 +211,7 @@ namespace Welririx.Core.AccessControl
 
 			foreach( IAccessGroup MemItem in Coll )
 			{
-				if(MemItem.AccessGroupName == GroupName)
+				if(String.Compare(MemItem.AccessGroupName, GroupName, true) == 0)
 				{
 					ret = true;
 					iGroupKey = MemItem.AccessGroupKey;
@@ -271,7 +271,7 @@ namespace Welririx.Core.AccessControl
 					int i;
 					int iCount = ((ICollection)children).Count;
 
-					for (i=iCount-1; i >= 0; i--)
+					for (i=iCount-1; i >= 0 && ret.IsSuccess; i--)
 					{
 						int newDelNodeKey = ((IAccessGroup)((IComponentCollection)children)[i]).AccessGroupKey;
 
@@ -343,6 +343,10 @@ namespace Welririx.Core.AccessControl
 							_accessId = ai.AccessId;
 
 							ret = CommitTransaction("A_1018_3457");
+						}
+						else
+						{
+							ret += RollBackTransaction("A_1018_3457");
 						}
 					}
 					else
@@ -456,6 +460,10 @@ namespace Welririx.Core.AccessControl
 					ret += UpdateAccessGroup();
 #pragma warning restore 618
 				}
+
+				_updatedClonedKeys.Clear();
+				_templateGroups.Clear();
+				_templateItems.Clear();
 			}
 
 			return ret;

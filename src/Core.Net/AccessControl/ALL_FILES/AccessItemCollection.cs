@@ -114,6 +114,7 @@ namespace Welririx.Core.AccessControl
                     if (oEng != null) oEng.Dispose();
                 }
             }
+            else if (oEng != null) oEng.Dispose();
 
             return result;
         }

@@ -400,7 +400,7 @@ namespace Welririx.Core.AccessControl
             {
                 oIDResult = ((IComponent)AccessGroup).CheckRequiredIDs();
             }
-            if( ((IComponent)AccessGroup).IsNullRec||IsNull("ACCESSGROUPKEY")||!oIDResult.IsSuccess )
+            if( AccessGroup == null||((IComponent)AccessGroup).IsNullRec||IsNull("ACCESSGROUPKEY")||!oIDResult.IsSuccess )
             {
                 theResult = theResult.Add( oIDResult );
                 theResult = theResult.Add(new Result( 2934000, ResultSeverity.Error, LoadLocalString( "Component_ErrorRequired", "AccessGroup", "AccessItem" ) ));

@@ -233,7 +233,7 @@ namespace Welririx.Core.AccessControl
 			{
 				oChildResult = Role.CheckRequiredIDs();
 			}
-			if(Role.IsNullRec || IsNull("ROLEKEY") || !oChildResult.IsSuccess)
+			if(Role == null || Role.IsNullRec || IsNull("ROLEKEY") || !oChildResult.IsSuccess)
 			{
 				oResult = oResult.Add(oChildResult);
 				//Error: Role is required in RoleUser
@@ -244,7 +244,7 @@ namespace Welririx.Core.AccessControl
 			{
 				oChildResult = User.CheckRequiredIDs();
 			}
-			if(User.IsNullRec || IsNull("USRKEY") || !oChildResult.IsSuccess)
+			if(User == null || User.IsNullRec || IsNull("USRKEY") || !oChildResult.IsSuccess)
 			{
 				oResult = oResult.Add(oChildResult);
 				//Error: User is required in RoleUser

@@ -305,7 +305,7 @@ namespace Welririx.Core.AccessControl
 				localResult = Result.Success;
 			}
 			
-		    if (AccessId.IsNullRec || IsNull("ACCESSID") || (!localResult.IsSuccess))
+		    if (AccessId == null || AccessId.IsNullRec || IsNull("ACCESSID") || (!localResult.IsSuccess))
 			{
 				oResult = oResult.Add(localResult);
 				oResult = oResult.Add(new Result(2933000, ResultSeverity.Error, LoadLocalString("Component_ErrorRequired", new string[]{"AccessId", "RoleRight"})));
@@ -322,7 +322,7 @@ namespace Welririx.Core.AccessControl
 				localResult = Result.Success;
 			}
 			
-		    if (Role.IsNullRec || IsNull("ROLEKEY") || (!localResult.IsSuccess))
+		    if (Role == null || Role.IsNullRec || IsNull("ROLEKEY") || (!localResult.IsSuccess))
 			{
 				oResult = oResult.Add(localResult);
 				oResult = oResult.Add(new Result(2933002, ResultSeverity.Error, LoadLocalString("Component_ErrorRequired", new string[]{"Role", "RoleRight"})));

@@ -86,7 +86,7 @@ namespace Welririx.Core.AccessControl
                 }
 
 			    var recordsAffected = 0;
-			    Return = Return + Builder.Execute(false, ref recordsAffected);
+			    if (Return.IsSuccess) Return = Return + Builder.Execute(false, ref recordsAffected);
 		    }
 		    catch (Exception ex)
 		    {

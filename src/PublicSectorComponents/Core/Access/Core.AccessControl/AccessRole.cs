@@ -94,12 +94,16 @@ namespace Welririx.Core.AccessControl
                     res = DataServices.ExecSQLNonSelect(provider, sqlRightsClone, null);
                     if (res.IsSuccess)
                     {
-                        this.CommitTransaction("CLONETOEXISTING");
+                        res = this.CommitTransaction("CLONETOEXISTING");
                     }
                     else
                     {
                         this.RollBackTransaction("CLONETOEXISTING");
                     }
+                }
+                else
+                {
+                    this.RollBackTransaction("CLONETOEXISTING");
                 }
             }
             else
@@ -144,7 +148,7 @@ namespace Welririx.Core.AccessControl
                     parms.Add(this.CreateParameter("@RoleKey2", secondRoleKey, DbType.Int32));
                     parms.Add(this.CreateParameter("@TargetVersion", ServerApplication.SysConfig.LowAccessVersion, DbType.String));
 
-                    var sqlCommand = provider.CreateCommand(storedProc);
+                    using var sqlCommand = provider.CreateCommand(storedProc);
                     sqlCommand.CommandType = CommandType.StoredProcedure;
                     sqlCommand.Connection = provider.Connection;
 
