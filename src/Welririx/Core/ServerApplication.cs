@@ -81,7 +81,13 @@ namespace Welririx.Core
 			{
 				if (_settings == null)
 				{
-					Start();
+					lock (_sync)
+					{
+						if (_settings == null)
+						{
+							Start();
+						}
+					}
 				}
 				return _settings;
 			}

@@ -618,11 +618,13 @@ namespace Welririx.Core.Business
 			SchemaTable schema = Schema;
 			if (excludeSelf)
 			{
+				DBOperativeCollection notSelf = new DBOperativeCollection();
 				foreach (DBRef key in KeyColumns)
 				{
-					where.Add(new IDOperativeByCommonID(schema.ProductFamily, schema.CommonID + "." + schema.Columns.GetByName(key.Column).CommonID,
+					notSelf.Add(new IDOperativeByCommonID(schema.ProductFamily, schema.CommonID + "." + schema.Columns.GetByName(key.Column).CommonID,
 						ComparisonOperator.NE, UnderlyingDataStore.GetValue(key.Column)));
 				}
+				where.Add(new IDOpNestCollection(notSelf, Concatinator.Or, Concatinator.And));
 			}
 			DataTable table;
 			Result result = Select(where, 1, out table);
@@ -699,8 +701,10 @@ namespace Welririx.Core.Business
 					SchemaColumn column = schema.Columns.GetByName(key.Column);
 					if (column != null && !String.IsNullOrEmpty(column.RefTable) && IsEmptyValue(store.GetValue(key.Column)))
 					{
-						IDbCommand next = provider.CreateCommand("SELECT nextval('" + schema.Owner + "." + column.RefTable + "')");
-						SetStoreValue(key.Column, next.ExecuteScalar());
+						using (IDbCommand next = provider.CreateCommand("SELECT nextval('" + schema.Owner + "." + column.RefTable + "')"))
+						{
+							SetStoreValue(key.Column, next.ExecuteScalar());
+						}
 						store.SetDirty(key.Column);
 					}
 				}

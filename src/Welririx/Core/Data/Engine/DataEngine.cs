@@ -63,7 +63,10 @@ namespace Welririx.Core.Data.Engine
 
 		public Result CreateDataReader(string sql, ref IDataReader reader)
 		{
-			return CreateDataReader(_provider.CreateCommand(sql), null, null, ref reader);
+			using (DbCommand command = _provider.CreateCommand(sql))
+			{
+				return CreateDataReader(command, null, null, ref reader);
+			}
 		}
 
 		/// <summary>
@@ -87,7 +90,7 @@ namespace Welririx.Core.Data.Engine
 				_provider.Enlist(command);
 				DataServices.AddParameters(command, parms);
 				DataTable table = new DataTable();
-				using (DbDataReader source = command.ExecuteReader())
+				using (DbDataReader source = command.ExecuteReader(behavior ?? CommandBehavior.Default))
 				{
 					table.Load(source);
 				}
