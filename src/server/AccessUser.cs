@@ -357,7 +357,7 @@ namespace Welririx.Core.AccessControl
 
 					if (result.IsSuccess)
 					{
-						GetProvider().Commit("UserLogAdd");
+						result = GetProvider().Commit("UserLogAdd");
 					}
 					else
 					{
