@@ -1,4 +1,4 @@
-// Namespaces that the first commit names only in `using` lines and that nothing in this project provides:
+// Namespaces that the module's code names only in `using` lines and that nothing in this project provides:
 // they are declared empty so that those lines compile.
 // Mind that each one hides a same-named type for code inside its parent namespace: inside Welririx.Core.*,
 // write System.Environment (not Environment), and inside Welririx.*, System.Diagnostics.Process (not Process).

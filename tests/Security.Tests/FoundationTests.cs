@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Security.Tests
 {
-	/// <summary>The rules of the foundation that the jobs rest on: results, SQL, parameters, nested transactions.</summary>
+	/// <summary>The rules of the foundation that the module rests on: results, SQL, parameters, nested transactions.</summary>
 	[Collection("Database")]
 	public class FoundationTests
 	{

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Security.Tests
 {
-	/// <summary>The jobs of access groups and items, through the components as the program joins them.</summary>
+	/// <summary>Access groups and items, through the components as the program joins them.</summary>
 	[Collection("Database")]
 	public class GroupAndItemTests
 	{

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Security.Tests
 {
-	/// <summary>The jobs of roles, role rights, role users and sub-roles, end to end on the real database.</summary>
+	/// <summary>Roles, role rights, role users and sub-roles, end to end on the real database.</summary>
 	[Collection("Database")]
 	public class RoleTests
 	{
@@ -20,7 +20,7 @@ namespace Security.Tests
 			get { return ServerApplication.DefaultProvider; }
 		}
 
-		/// <summary>The rows of a query, once every job before it has ended its transaction.</summary>
+		/// <summary>The rows of a query, once every operation before it has ended its transaction.</summary>
 		private static DataTable Query(string sql)
 		{
 			Assert.False(Provider.InTransaction);

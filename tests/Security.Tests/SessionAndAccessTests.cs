@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Security.Tests
 {
-	/// <summary>The jobs of sessions, access checks, licences, tickets, preferences and batch mode of an access user.</summary>
+	/// <summary>Sessions, access checks, licences, tickets, preferences and batch mode of an access user.</summary>
 	[Collection("Database")]
 	public class SessionAndAccessTests
 	{

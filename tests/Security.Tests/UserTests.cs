@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Security.Tests
 {
-	/// <summary>The jobs of users, passwords and signing in, through AccessUser, AccessUserCollection and the user logs.</summary>
+	/// <summary>Users, passwords and signing in, through AccessUser, AccessUserCollection and the user logs.</summary>
 	[Collection("Database")]
 	public class UserTests
 	{

@@ -1,4 +1,4 @@
-// Another module's interface (Welririx.Core session log, CORE.SYSUSERLOG), written here for AccessUser's session jobs.
+// Another module's interface (Welririx.Core session log, CORE.SYSUSERLOG), written here for AccessUser's sessions.
 using System;
 using Welririx.Core.Business;
 

@@ -113,7 +113,7 @@ namespace Welririx.Core
 		{
 			get
 			{
-				ServerSettings settings = Settings;
+				_ = Settings; // reading the settings starts the server application once
 				return _defaultProvider;
 			}
 		}

@@ -1,5 +1,4 @@
-// The component interfaces of the access-control module, holding the members that the module's code calls through them
-// (and the members AccessUser implements explicitly). Members that IComponent already declares are not repeated.
+// The component interfaces of the access-control module. Members that IComponent already declares are not repeated.
 using System;
 using Welririx.Core;
 using Welririx.Core.Business;
@@ -10,7 +9,7 @@ namespace Welririx.Core.AccessControl
 	#region AccessUser
 
 	/// <summary>
-	/// The properties of the generated AccessUserBase reached through an interface.
+	/// The properties of the generated AccessUserBase.
 	/// </summary>
 	public interface IAccessUserBase
 	{
@@ -102,14 +101,14 @@ namespace Welririx.Core.AccessControl
 	}
 
 	/// <summary>
-	/// The session side of an access user (login, logout, session log); nothing is called through it.
+	/// The session side of an access user (login, logout, session log).
 	/// </summary>
 	public interface IAccessUserSession
 	{
 	}
 
 	/// <summary>
-	/// The filter properties of the generated AccessUserCollectionBase; none is called through it.
+	/// The filter properties of the generated AccessUserCollectionBase.
 	/// </summary>
 	public interface IAccessUserCollectionBase
 	{
@@ -127,7 +126,7 @@ namespace Welririx.Core.AccessControl
 	#region AccessGroup
 
 	/// <summary>
-	/// The properties of the generated AccessGroupBase reached through an interface.
+	/// The properties of the generated AccessGroupBase.
 	/// </summary>
 	public interface IAccessGroupBase
 	{
@@ -184,7 +183,7 @@ namespace Welririx.Core.AccessControl
 	}
 
 	/// <summary>
-	/// The filter properties of the generated AccessGroupCollectionBase reached through an interface.
+	/// The filter properties of the generated AccessGroupCollectionBase.
 	/// </summary>
 	public interface IAccessGroupCollectionBase
 	{
@@ -206,7 +205,7 @@ namespace Welririx.Core.AccessControl
 	#region AccessItem
 
 	/// <summary>
-	/// The properties of the generated AccessItemBase reached through an interface.
+	/// The properties of the generated AccessItemBase.
 	/// </summary>
 	public interface IAccessItemBase
 	{
@@ -254,7 +253,7 @@ namespace Welririx.Core.AccessControl
 	}
 
 	/// <summary>
-	/// The filter properties of the generated AccessItemCollectionBase reached through an interface.
+	/// The filter properties of the generated AccessItemCollectionBase.
 	/// </summary>
 	public interface IAccessItemCollectionBase
 	{
@@ -280,7 +279,7 @@ namespace Welririx.Core.AccessControl
 	#region AccessRole
 
 	/// <summary>
-	/// The properties of the generated AccessRoleBase reached through an interface.
+	/// The properties of the generated AccessRoleBase.
 	/// </summary>
 	public interface IAccessRoleBase
 	{
@@ -307,7 +306,7 @@ namespace Welririx.Core.AccessControl
 	}
 
 	/// <summary>
-	/// The filter properties of the generated AccessRoleCollectionBase; none is called through it.
+	/// The filter properties of the generated AccessRoleCollectionBase.
 	/// </summary>
 	public interface IAccessRoleCollectionBase
 	{
@@ -325,7 +324,7 @@ namespace Welririx.Core.AccessControl
 	#region RoleRight
 
 	/// <summary>
-	/// The properties of the generated RoleRightBase; none is called through it.
+	/// The properties of the generated RoleRightBase.
 	/// </summary>
 	public interface IRoleRightBase
 	{
@@ -339,7 +338,7 @@ namespace Welririx.Core.AccessControl
 	}
 
 	/// <summary>
-	/// The filter properties of the generated RoleRightCollectionBase; none is called through it.
+	/// The filter properties of the generated RoleRightCollectionBase.
 	/// </summary>
 	public interface IRoleRightCollectionBase
 	{
@@ -357,7 +356,7 @@ namespace Welririx.Core.AccessControl
 	#region RoleUser
 
 	/// <summary>
-	/// The properties of the generated RoleUserBase reached through an interface.
+	/// The properties of the generated RoleUserBase.
 	/// </summary>
 	public interface IRoleUserBase
 	{
@@ -375,7 +374,7 @@ namespace Welririx.Core.AccessControl
 	}
 
 	/// <summary>
-	/// The filter properties of the generated RoleUserCollectionBase; none is called through it.
+	/// The filter properties of the generated RoleUserCollectionBase.
 	/// </summary>
 	public interface IRoleUserCollectionBase
 	{
@@ -393,7 +392,7 @@ namespace Welririx.Core.AccessControl
 	#region SubRole
 
 	/// <summary>
-	/// The properties of the generated SubRoleBase; none is called through it.
+	/// The properties of the generated SubRoleBase.
 	/// </summary>
 	public interface ISubRoleBase
 	{
@@ -407,7 +406,7 @@ namespace Welririx.Core.AccessControl
 	}
 
 	/// <summary>
-	/// The filter properties of the generated SubRoleCollectionBase; none is called through it.
+	/// The filter properties of the generated SubRoleCollectionBase.
 	/// </summary>
 	public interface ISubRoleCollectionBase
 	{
@@ -425,7 +424,7 @@ namespace Welririx.Core.AccessControl
 	#region UserLog
 
 	/// <summary>
-	/// The properties of the generated UserLogBase reached through an interface.
+	/// The properties of the generated UserLogBase.
 	/// </summary>
 	public interface IUserLogBase
 	{
@@ -453,7 +452,7 @@ namespace Welririx.Core.AccessControl
 	}
 
 	/// <summary>
-	/// The filter properties of the generated UserLogCollectionBase reached through an interface.
+	/// The filter properties of the generated UserLogCollectionBase.
 	/// </summary>
 	public interface IUserLogCollectionBase
 	{
@@ -505,7 +504,7 @@ namespace Welririx.Core.AccessControl
 	}
 
 	/// <summary>
-	/// The names of a user holding a role; nothing is called through it.
+	/// The names of a user holding a role.
 	/// </summary>
 	public interface IEmployeeNames
 	{

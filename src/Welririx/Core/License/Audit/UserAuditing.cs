@@ -34,7 +34,7 @@ namespace Welririx.Core.License.Audit
 
 			DBParameterCollection parameters = new DBParameterCollection();
 			parameters.Add(new DBParameter(typeParm, type.ToString()));
-			parameters.Add(new DBParameter(userParm, ((IAccessUserBase)user).UserName));
+			parameters.Add(new DBParameter(userParm, user.UserName));
 			parameters.Add(new DBParameter(sessionParm, (object)(session == null ? null : session.SessionID) ?? DBNull.Value));
 
 			string insertSQL = String.Format(
