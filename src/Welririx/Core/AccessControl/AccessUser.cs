@@ -207,15 +207,15 @@ namespace Welririx.Core.AccessControl
 			for (int i = 0; i < password.Length; i++)
 			{
 				char c = password[i];
-				if (c >= 0x61 && c <= 0x7A)
+				if (c >= 'a' && c <= 'z')
 				{
 					hasLower     = true;
 				}
-				else if (c >= 0x41 && c <= 0x5A)
+				else if (c >= 'A' && c <= 'Z')
 				{
 					hasUpper    = true; 
 				}
-				else if (c >= 0x30 && c <= 0x39)
+				else if (c >= '0' && c <= '9')
 				{
 					hasNumeric      = true;
 				}
@@ -464,9 +464,7 @@ namespace Welririx.Core.AccessControl
 		// <returns>Result</returns>
 		public Result Login(System.Security.Principal.WindowsIdentity id)
 		{
-			Result isOK = Result.Success;
-			isOK        = this.RefreshAuthorizationManager();
-			return isOK;
+			return this.RefreshAuthorizationManager();
 		}
 	
 		public Result Login(System.Security.Principal.WindowsIdentity id, string sSessionID)
@@ -516,8 +514,7 @@ namespace Welririx.Core.AccessControl
 		// <returns>Result</returns>
 		public Result Logout()
 		{
-			Result isOK = Result.Success;
-			return isOK;
+			return Result.Success;
 		}
 	
 		public Result Logout(System.Security.Principal.WindowsIdentity id, string sSessionID)
@@ -670,10 +667,10 @@ namespace Welririx.Core.AccessControl
 					grpPathKey 
 					+ AccessUser.cacheDelimiter 
 					+ accessItemName.ToUpper();
-				bool lk = false;
+				bool lockTaken = false;
 				try
 				{
-					Monitor.Enter(_AccessIdCacheMonitor, ref lk);
+					Monitor.Enter(_AccessIdCacheMonitor, ref lockTaken);
 					if (!_AccessPath.TryGetValue(accessIdKey, out rtnAccessId))
 					{
 						string nameParmName = GetProvider().Dialect.CreateParameterName("accessname");
@@ -711,7 +708,7 @@ and ait.accessgroupkey = {1}",
 				}
 				finally
 				{
-					if (lk)
+					if (lockTaken)
 						Monitor.Exit(_AccessIdCacheMonitor);
 				}
 			}
@@ -744,10 +741,10 @@ and ait.accessgroupkey = {1}",
 					return parentKey;
 				}
 				groupPathCacheKey = parentPathCacheKey + AccessUser.cacheDelimiter + currGroupName.ToUpper();
-				bool lk = false;
+				bool lockTaken = false;
 				try
 				{
-					Monitor.Enter(_AccessIdCacheMonitor, ref lk);
+					Monitor.Enter(_AccessIdCacheMonitor, ref lockTaken);
 					if (!_GroupPath.TryGetValue(groupPathCacheKey, out rtnKey))
 					{
 						using (IAccessGroup currGroup = ServerApplication.NewComponent<IAccessGroup>())
@@ -759,17 +756,17 @@ and ait.accessgroupkey = {1}",
 								{
 									if (ServerApplication.SysConfig.LowAccessVersion != "")
 									{
-										var notNullHighVersion = new DBOperativeCollection();
-										notNullHighVersion.Add(new IDOperativeByCommonID("Core.AccessControl", "AccessGroup.LowVersion", ComparisonOperator.IS, "NULL"));
-										notNullHighVersion.Add(new IDOperativeByCommonID("Core.AccessControl", "AccessGroup.LowVersion", ComparisonOperator.LE, ServerApplication.SysConfig.LowAccessVersion));
-										filterNVer.Add(new IDOpNestCollection(notNullHighVersion, Concatinator.Or, Concatinator.And));
+										var lowVersionFilter = new DBOperativeCollection();
+										lowVersionFilter.Add(new IDOperativeByCommonID("Core.AccessControl", "AccessGroup.LowVersion", ComparisonOperator.IS, "NULL"));
+										lowVersionFilter.Add(new IDOperativeByCommonID("Core.AccessControl", "AccessGroup.LowVersion", ComparisonOperator.LE, ServerApplication.SysConfig.LowAccessVersion));
+										filterNVer.Add(new IDOpNestCollection(lowVersionFilter, Concatinator.Or, Concatinator.And));
 									}
 									if (ServerApplication.SysConfig.HighAccessVersion != "")
 									{
-										var notNullHighVersion = new DBOperativeCollection();
-										notNullHighVersion.Add(new IDOperativeByCommonID("Core.AccessControl", "AccessGroup.HighVersion", ComparisonOperator.IS, "NULL"));
-										notNullHighVersion.Add(new IDOperativeByCommonID("Core.AccessControl", "AccessGroup.HighVersion", ComparisonOperator.GT, ServerApplication.SysConfig.HighAccessVersion));
-										filterNVer.Add(new IDOpNestCollection(notNullHighVersion, Concatinator.Or, Concatinator.And));
+										var highVersionFilter = new DBOperativeCollection();
+										highVersionFilter.Add(new IDOperativeByCommonID("Core.AccessControl", "AccessGroup.HighVersion", ComparisonOperator.IS, "NULL"));
+										highVersionFilter.Add(new IDOperativeByCommonID("Core.AccessControl", "AccessGroup.HighVersion", ComparisonOperator.GT, ServerApplication.SysConfig.HighAccessVersion));
+										filterNVer.Add(new IDOpNestCollection(highVersionFilter, Concatinator.Or, Concatinator.And));
 									}
 								}
 
@@ -778,7 +775,7 @@ and ait.accessgroupkey = {1}",
 								res = currGroup.Load(filterNVer);
 								if (res.IsSuccess && !res.IsNoDataFound)
 								{
-									rtnKey = ((IAccessGroupBase)currGroup).AccessGroupKey;
+									rtnKey = currGroup.AccessGroupKey;
 									_GroupPath[groupPathCacheKey] = rtnKey;
 								}
 								else
@@ -791,7 +788,7 @@ and ait.accessgroupkey = {1}",
 				}
 				finally
 				{
-					if (lk)
+					if (lockTaken)
 						Monitor.Exit(_AccessIdCacheMonitor);
 				}
 			}
@@ -1406,7 +1403,7 @@ SELECT * from Core_AccessControl.accessgroups where groupkey = {0}",
 		public Result EndBatchMode()
 		{
 			//cleanup
-			base.BatchFlags = (ComponentBatchFlags)0;  //All off
+			base.BatchFlags = ComponentBatchFlags.None;  //All off
 
 			//return
 			return Result.Success;
@@ -1497,10 +1494,10 @@ SELECT * from Core_AccessControl.accessgroups where groupkey = {0}",
 		{
 			Result result             = Result.Success;
 			CDBProvider provider      = GetProvider();
-			DBParameterCollection self = 
+			DBParameterCollection parameters = 
 				new DBParameterCollection();
-			self.Add(new DBParameter("@USRNAME", this.UserName));
-			self.Add(new DBParameter("@SESSIONID", sessionID));
+			parameters.Add(new DBParameter("@USRNAME", this.UserName));
+			parameters.Add(new DBParameter("@SESSIONID", sessionID));
 
 			string deleteSysUserLogSQL = string.Format(
 				"DELETE FROM CORE.SYSUSERLOG WHERE {0} AND {1}",
@@ -1508,7 +1505,7 @@ SELECT * from Core_AccessControl.accessgroups where groupkey = {0}",
 				provider.Dialect.RenderUpperExpression("SESSIONID", "@SESSIONID"));
 
 			result = DataServices.ExecSQLNonSelect(provider, 
-				deleteSysUserLogSQL, self);
+				deleteSysUserLogSQL, parameters);
 
 			return result;
 		}

@@ -63,7 +63,7 @@ namespace Welririx.Core.AccessControl
 			{
 	IComponent aComponent;
 	Result result = GetChild("Welririx.Core.License.Audit.UserCollection", "AuditUsers", out aComponent);
-	if(result[0].Code == 30) 
+	if(result[0].Code == Result.DEF_SUCCESS) 
 	{
 		((Core.License.Audit.IUserCollectionBase)(Core.License.Audit.IUserCollection)aComponent).User = _accessUserBaseData.USRKEY;
 	}
@@ -442,7 +442,7 @@ namespace Welririx.Core.AccessControl
 			{
 	IComponent aComponent;
 	Result result = GetChild("Welririx.Core.Reporting.AdhocRunMonitorCollection", "ReportRunUserId", out aComponent);
-	if(result[0].Code == 30) 
+	if(result[0].Code == Result.DEF_SUCCESS) 
 	{
 		((Core.Reporting.IAdhocRunMonitorCollectionBase)(Core.Reporting.IAdhocRunMonitorCollection)aComponent).User = _accessUserBaseData.USRKEY;
 	}
@@ -461,7 +461,7 @@ namespace Welririx.Core.AccessControl
 			{
 	IComponent aComponent;
 	Result result = GetChild("Welririx.Core.Reporting.AdhocReportCollection", "ReportUserId", out aComponent);
-	if(result[0].Code == 30) 
+	if(result[0].Code == Result.DEF_SUCCESS) 
 	{
 		((Core.Reporting.IAdhocReportCollectionBase)(Core.Reporting.IAdhocReportCollection)aComponent).User = _accessUserBaseData.USRKEY;
 	}
@@ -646,7 +646,7 @@ namespace Welririx.Core.AccessControl
 			{
 	IComponent aComponent;
 	Result result = GetChild("Welririx.Core.AccessControl.UserLogCollection", "UserLogs", out aComponent);
-	if(result[0].Code == 30) 
+	if(result[0].Code == Result.DEF_SUCCESS) 
 	{
 		((IUserLogCollectionBase)(IUserLogCollection)aComponent).User = _accessUserBaseData.USRKEY;
 	}
@@ -771,7 +771,6 @@ namespace Welririx.Core.AccessControl
 		protected override Result CheckAllRequired()
 		{
 			Result result = Result.Success;
-			Result elementResult = Result.Success;
 			result = base.CheckAllRequired();
 				
 				if (IsNull("USRKEY") && ComponentStatus != ComponentProcessStatus.Adding)
@@ -1036,9 +1035,9 @@ namespace Welririx.Core.AccessControl
 		      oSchemaColumn.CommonID = "AddedBy";
 		      oSchemaColumn.DataType = "V";
 		      oSchemaColumn.ParentObject = oTable;
-			  oSchemaColumn.Length = (System.Int16)30;
-			  oSchemaColumn.UseSearchOrder = (System.Int16) 0;
-			  oSchemaColumn.ShowSearchOrder = (System.Int16) 0;
+			  oSchemaColumn.Length = 30;
+			  oSchemaColumn.UseSearchOrder = 0;
+			  oSchemaColumn.ShowSearchOrder = 0;
 		      oSchemaColumn.DefaultValue = "";
 				  oSchemaColumn.HasCheckConstraint = false;
 		      oTable.Columns.Add( "ADDBY", oSchemaColumn );
@@ -1049,9 +1048,9 @@ namespace Welririx.Core.AccessControl
 		      oSchemaColumn.CommonID = "AddedDateTime";
 		      oSchemaColumn.DataType = "T";
 		      oSchemaColumn.ParentObject = oTable;
-			  oSchemaColumn.Length = (System.Int16)0;
-			  oSchemaColumn.UseSearchOrder = (System.Int16) 0;
-			  oSchemaColumn.ShowSearchOrder = (System.Int16) 0;
+			  oSchemaColumn.Length = 0;
+			  oSchemaColumn.UseSearchOrder = 0;
+			  oSchemaColumn.ShowSearchOrder = 0;
 		      oSchemaColumn.DefaultValue = "GETDATE()";
 				  oSchemaColumn.HasCheckConstraint = false;
 		      oTable.Columns.Add( "ADDDTTM", oSchemaColumn );
@@ -1062,9 +1061,9 @@ namespace Welririx.Core.AccessControl
 		      oSchemaColumn.CommonID = "AuthorizationCode";
 		      oSchemaColumn.DataType = "V";
 		      oSchemaColumn.ParentObject = oTable;
-			  oSchemaColumn.Length = (System.Int16)50;
-			  oSchemaColumn.UseSearchOrder = (System.Int16) 0;
-			  oSchemaColumn.ShowSearchOrder = (System.Int16) 0;
+			  oSchemaColumn.Length = 50;
+			  oSchemaColumn.UseSearchOrder = 0;
+			  oSchemaColumn.ShowSearchOrder = 0;
 		      oSchemaColumn.DefaultValue = "";
 				  oSchemaColumn.HasCheckConstraint = false;
 		      oTable.Columns.Add( "AUTHCODE", oSchemaColumn );
@@ -1075,9 +1074,9 @@ namespace Welririx.Core.AccessControl
 		      oSchemaColumn.CommonID = "DataGroup";
 		      oSchemaColumn.DataType = "V";
 		      oSchemaColumn.ParentObject = oTable;
-			  oSchemaColumn.Length = (System.Int16)10;
-			  oSchemaColumn.UseSearchOrder = (System.Int16) 0;
-			  oSchemaColumn.ShowSearchOrder = (System.Int16) 0;
+			  oSchemaColumn.Length = 10;
+			  oSchemaColumn.UseSearchOrder = 0;
+			  oSchemaColumn.ShowSearchOrder = 0;
 		      oSchemaColumn.DefaultValue = "";
 				  oSchemaColumn.HasCheckConstraint = false;
 		      oTable.Columns.Add( "DATAGRP", oSchemaColumn );
@@ -1088,9 +1087,9 @@ namespace Welririx.Core.AccessControl
 		      oSchemaColumn.CommonID = "Employee";
 		      oSchemaColumn.DataType = "V";
 		      oSchemaColumn.ParentObject = oTable;
-			  oSchemaColumn.Length = (System.Int16)12;
-			  oSchemaColumn.UseSearchOrder = (System.Int16) 0;
-			  oSchemaColumn.ShowSearchOrder = (System.Int16) 0;
+			  oSchemaColumn.Length = 12;
+			  oSchemaColumn.UseSearchOrder = 0;
+			  oSchemaColumn.ShowSearchOrder = 0;
 		      oSchemaColumn.DefaultValue = " ";
 				  oSchemaColumn.HasCheckConstraint = false;
 				  oSchemaColumn.FKey = "Resources.EMPLOYEE";
@@ -1117,9 +1116,9 @@ namespace Welririx.Core.AccessControl
 		      oSchemaColumn.CommonID = "IsReportAuthor";
 		      oSchemaColumn.DataType = "V";
 		      oSchemaColumn.ParentObject = oTable;
-			  oSchemaColumn.Length = (System.Int16)1;
-			  oSchemaColumn.UseSearchOrder = (System.Int16) 0;
-			  oSchemaColumn.ShowSearchOrder = (System.Int16) 0;
+			  oSchemaColumn.Length = 1;
+			  oSchemaColumn.UseSearchOrder = 0;
+			  oSchemaColumn.ShowSearchOrder = 0;
 		      oSchemaColumn.DefaultValue = "N";
 				  oSchemaColumn.HasCheckConstraint = true;
 		      oTable.Columns.Add( "ISREPORTAUTHOR", oSchemaColumn );
@@ -1130,9 +1129,9 @@ namespace Welririx.Core.AccessControl
 		      oSchemaColumn.CommonID = "LastModifiedBy";
 		      oSchemaColumn.DataType = "V";
 		      oSchemaColumn.ParentObject = oTable;
-			  oSchemaColumn.Length = (System.Int16)30;
-			  oSchemaColumn.UseSearchOrder = (System.Int16) 0;
-			  oSchemaColumn.ShowSearchOrder = (System.Int16) 0;
+			  oSchemaColumn.Length = 30;
+			  oSchemaColumn.UseSearchOrder = 0;
+			  oSchemaColumn.ShowSearchOrder = 0;
 		      oSchemaColumn.DefaultValue = "";
 				  oSchemaColumn.HasCheckConstraint = false;
 		      oTable.Columns.Add( "MODBY", oSchemaColumn );
@@ -1143,9 +1142,9 @@ namespace Welririx.Core.AccessControl
 		      oSchemaColumn.CommonID = "LastModifiedDateTime";
 		      oSchemaColumn.DataType = "T";
 		      oSchemaColumn.ParentObject = oTable;
-			  oSchemaColumn.Length = (System.Int16)0;
-			  oSchemaColumn.UseSearchOrder = (System.Int16) 0;
-			  oSchemaColumn.ShowSearchOrder = (System.Int16) 0;
+			  oSchemaColumn.Length = 0;
+			  oSchemaColumn.UseSearchOrder = 0;
+			  oSchemaColumn.ShowSearchOrder = 0;
 		      oSchemaColumn.DefaultValue = "";
 				  oSchemaColumn.HasCheckConstraint = false;
 		      oTable.Columns.Add( "MODDTTM", oSchemaColumn );
@@ -1156,9 +1155,9 @@ namespace Welririx.Core.AccessControl
 		      oSchemaColumn.CommonID = "LoginAttempts";
 		      oSchemaColumn.DataType = "I";
 		      oSchemaColumn.ParentObject = oTable;
-			  oSchemaColumn.Length = (System.Int16)0;
-			  oSchemaColumn.UseSearchOrder = (System.Int16) 0;
-			  oSchemaColumn.ShowSearchOrder = (System.Int16) 0;
+			  oSchemaColumn.Length = 0;
+			  oSchemaColumn.UseSearchOrder = 0;
+			  oSchemaColumn.ShowSearchOrder = 0;
 		      oSchemaColumn.DefaultValue = "";
 				  oSchemaColumn.HasCheckConstraint = false;
 		      oTable.Columns.Add( "LOGINATTEMPTS", oSchemaColumn );
@@ -1182,9 +1181,9 @@ namespace Welririx.Core.AccessControl
 		      oSchemaColumn.CommonID = "RoleAdministrator";
 		      oSchemaColumn.DataType = "V";
 		      oSchemaColumn.ParentObject = oTable;
-			  oSchemaColumn.Length = (System.Int16)1;
-			  oSchemaColumn.UseSearchOrder = (System.Int16) 0;
-			  oSchemaColumn.ShowSearchOrder = (System.Int16) 0;
+			  oSchemaColumn.Length = 1;
+			  oSchemaColumn.UseSearchOrder = 0;
+			  oSchemaColumn.ShowSearchOrder = 0;
 		      oSchemaColumn.DefaultValue = "N";
 				  oSchemaColumn.HasCheckConstraint = true;
 		      oTable.Columns.Add( "ROLEADMIN", oSchemaColumn );
@@ -1195,9 +1194,9 @@ namespace Welririx.Core.AccessControl
 		      oSchemaColumn.CommonID = "UniquePassword";
 		      oSchemaColumn.DataType = "V";
 		      oSchemaColumn.ParentObject = oTable;
-			  oSchemaColumn.Length = (System.Int16)1;
-			  oSchemaColumn.UseSearchOrder = (System.Int16) 0;
-			  oSchemaColumn.ShowSearchOrder = (System.Int16) 0;
+			  oSchemaColumn.Length = 1;
+			  oSchemaColumn.UseSearchOrder = 0;
+			  oSchemaColumn.ShowSearchOrder = 0;
 		      oSchemaColumn.DefaultValue = "";
 				  oSchemaColumn.HasCheckConstraint = false;
 		      oTable.Columns.Add( "UNIQUEPWD", oSchemaColumn );
@@ -1208,9 +1207,9 @@ namespace Welririx.Core.AccessControl
 		      oSchemaColumn.CommonID = "UserKey";
 		      oSchemaColumn.DataType = "I";
 		      oSchemaColumn.ParentObject = oTable;
-			  oSchemaColumn.Length = (System.Int16)0;
-			  oSchemaColumn.UseSearchOrder = (System.Int16) 0;
-			  oSchemaColumn.ShowSearchOrder = (System.Int16) 0;
+			  oSchemaColumn.Length = 0;
+			  oSchemaColumn.UseSearchOrder = 0;
+			  oSchemaColumn.ShowSearchOrder = 0;
 		      oSchemaColumn.DefaultValue = "";
 				  oSchemaColumn.HasCheckConstraint = false;
 		      oSchemaColumn.Key = "PRIMARY";
@@ -1224,9 +1223,9 @@ namespace Welririx.Core.AccessControl
 		      oSchemaColumn.CommonID = "UserName";
 		      oSchemaColumn.DataType = "V";
 		      oSchemaColumn.ParentObject = oTable;
-			  oSchemaColumn.Length = (System.Int16)20;
-			  oSchemaColumn.UseSearchOrder = (System.Int16) 1;
-			  oSchemaColumn.ShowSearchOrder = (System.Int16) 1;
+			  oSchemaColumn.Length = 20;
+			  oSchemaColumn.UseSearchOrder = 1;
+			  oSchemaColumn.ShowSearchOrder = 1;
 		      oSchemaColumn.DefaultValue = "";
 				  oSchemaColumn.HasCheckConstraint = false;
 		      oSchemaColumn.Key = "UNIQUE";
@@ -1239,9 +1238,9 @@ namespace Welririx.Core.AccessControl
 		      oSchemaColumn.CommonID = "WindowsName";
 		      oSchemaColumn.DataType = "V";
 		      oSchemaColumn.ParentObject = oTable;
-			  oSchemaColumn.Length = (System.Int16)50;
-			  oSchemaColumn.UseSearchOrder = (System.Int16) 0;
-			  oSchemaColumn.ShowSearchOrder = (System.Int16) 0;
+			  oSchemaColumn.Length = 50;
+			  oSchemaColumn.UseSearchOrder = 0;
+			  oSchemaColumn.ShowSearchOrder = 0;
 		      oSchemaColumn.DefaultValue = "";
 				  oSchemaColumn.HasCheckConstraint = false;
 		      oTable.Columns.Add( "NTUSRNAME", oSchemaColumn );

@@ -38,12 +38,12 @@ namespace Welririx.Core.AccessControl
 		    string selectField = "USRKEY";
 		
 		    DBParameterCollection inParams = null;
-		    System.Data.DataSet reqRow = null;
+		    System.Data.DataSet dataSet = null;
 		    Result result;
-		    result = Welririx.Core.DataServices.ExecSQL(Provider, reqStmt, inParams, ref reqRow);
+		    result = Welririx.Core.DataServices.ExecSQL(Provider, reqStmt, inParams, ref dataSet);
 		    if (result.IsSuccess)
 		    {
-		        foreach (System.Data.DataRow dr in reqRow.Tables["Table1"].Rows)
+		        foreach (System.Data.DataRow dr in dataSet.Tables["Table1"].Rows)
 		        {
 		            returnCollection.Add(Provider.GetInt(dr[selectField]), dr["USRNAME"]);
 		        }
