@@ -133,27 +133,27 @@ namespace Welririx.Core.AccessControl
 
 						//Update Access Item for all available clone/template access group items
 						{
-							IAccessGroupCollection userGroupsColl;
+							IAccessGroupCollection acTempGroups;
 							IAccessGroupCollection userGroups = (IAccessGroupCollection) ServerApplication.NewComponent("Welririx.Core.AccessControl.AccessGroupCollection",null,UserInfo);
 							
 							if (userGroups != null)
 							{
 								if(_templateGroups.ContainsKey(TemplateKey))
 								{
-									userGroupsColl = _templateGroups[TemplateKey] as IAccessGroupCollection;
+									acTempGroups = _templateGroups[TemplateKey] as IAccessGroupCollection;
 								}
 								else
 								{
-									userGroupsColl = (IAccessGroupCollection) ServerApplication.NewComponent("Welririx.Core.AccessControl.AccessGroupCollection",null,UserInfo);
-									userGroupsColl.AccessGroupParent = TemplateKey;
-									userGroupsColl.Load();
-									_templateGroups.Add(TemplateKey,userGroupsColl);
+									acTempGroups = (IAccessGroupCollection) ServerApplication.NewComponent("Welririx.Core.AccessControl.AccessGroupCollection",null,UserInfo);
+									acTempGroups.AccessGroupParent = TemplateKey;
+									acTempGroups.Load();
+									_templateGroups.Add(TemplateKey,acTempGroups);
 								}
 
 								userGroups.AccessGroupParent = DestinationKey;
 								userGroups.Load();
 
-								foreach(IAccessGroup grp in userGroupsColl)
+								foreach(IAccessGroup grp in acTempGroups)
 								{
 									int newDestinationKey = 0;
 
@@ -269,18 +269,18 @@ namespace Welririx.Core.AccessControl
 				{
 					// Remove all children
 					int i;
-					int iCount = ((ICollection)children).Count;
+					int iCount = children.Count;
 
 					for (i=iCount-1; i >= 0 && ret.IsSuccess; i--)
 					{
-						int newDelNodeKey = ((IAccessGroup)((IComponentCollection)children)[i]).AccessGroupKey;
+						int newDelNodeKey = ((IAccessGroup)children[i]).AccessGroupKey;
 
 						ret = DeleteChildNodes(newDelNodeKey);
 
 						if (!ret.IsSuccess )
 							break;
 
-						ret = ((IAccessGroup)((IComponentCollection)children)[i]).Delete();
+						ret = ((IAccessGroup)children[i]).Delete();
 
 					}
 				}

@@ -78,7 +78,7 @@ namespace Welririx.Core.AccessControl
 			{
 				IComponent oChild;
 				Result oResult = GetChild("Welririx.Core.AccessControl.AccessGroupCollection", "AccessGroupFk1", out oChild);
-				if (oResult[0].Code == 30)
+				if (oResult[0].Code == Result.DEF_SUCCESS)
 						((IAccessGroupCollectionBase)(IAccessGroupCollection)oChild).AccessGroupParent = _accessGroupBaseData.GROUPKEY;
 
 				return (IAccessGroupCollection)oChild;
@@ -215,7 +215,7 @@ namespace Welririx.Core.AccessControl
 						true
 				 );
 
-				if (oAccessGroupParentResult[0].Code == 30) 
+				if (oAccessGroupParentResult[0].Code == Result.DEF_SUCCESS) 
 				{
 					((IAccessGroupBase)(IAccessGroup)oAccessGroupTmp).AccessGroupKey = _accessGroupBaseData.PARENTKEY;		
 				}
@@ -765,7 +765,7 @@ namespace Welririx.Core.AccessControl
 			oRelation.ToProdFamAndTable = "Core.AccessControl.ACCESSGROUPS";
 			oRelation.ToKey = "GROUPKEY";
 			oRelation.CommonID = "AccessGroupFk1";
-			oFKRelationships.Add( (object)"FK_ACCESSGROUPS_11", oRelation); 
+			oFKRelationships.Add( "FK_ACCESSGROUPS_11", oRelation); 
 
 			return oResult;
 		}

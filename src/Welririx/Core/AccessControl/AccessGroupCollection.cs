@@ -21,7 +21,7 @@ namespace Welririx.Core.AccessControl
 		//Called for loop through all the user permissions
 		public Result GetallAccessGroups(CDBProvider Provider)
 		{
-			Result operaRsult=Result.Success;
+			Result result=Result.Success;
 			
 			DataSet objDataSet = null;
 			CDBSchema cdbSchema = null;
@@ -58,36 +58,36 @@ namespace Welririx.Core.AccessControl
 			SchemaLoader schemaLoader = ServerApplication.GetSchemaLoader(Provider);
 			//shortcut method to load the schema by CommonID
 			//returns Result Success object if OK and passes schema as a 'ref' parameter
-			operaRsult = schemaLoader.GenerateSchemaByCommonID("Core.AccessControl","AccessGroup",ref cdbSchema);
+			result = schemaLoader.GenerateSchemaByCommonID("Core.AccessControl","AccessGroup",ref cdbSchema);
 	
 			//Set up the DataSource
-			if (operaRsult.IsSuccess) operaRsult = ds.Init(cdbSchema,Provider);
-			if (operaRsult.IsSuccess) operaRsult = ds.Select_AsSingleTable(dbOperRequest,dbOperKeys,dbOperOrder,null,0,out objDataSet);
+			if (result.IsSuccess) result = ds.Init(cdbSchema,Provider);
+			if (result.IsSuccess) result = ds.Select_AsSingleTable(dbOperRequest,dbOperKeys,dbOperOrder,null,0,out objDataSet);
 
-			if(operaRsult.IsSuccess)
+			if(result.IsSuccess)
 			{
 				DataSetMapper.MapToComponentCollection(objDataSet,this);
 				if(objDataSet.Tables[0].Rows.Count==0)
 				{
-					operaRsult = Result.NoDataFound;
+					result = Result.NoDataFound;
 				}
 			}
-			return operaRsult;
+			return result;
 		}
 
 		public Result GetallAccessGroups(CDBProvider Provider, out Hashtable grpList)
 		{
-			Result operaRsult = Result.Success;
+			Result result = Result.Success;
 
 			grpList = new Hashtable();
 			IDataReader reader;
 
-			operaRsult = SetupAllAccessGroupsReader( Provider, out reader);
-			if (operaRsult.IsSuccess && reader != null)
+			result = SetupAllAccessGroupsReader( Provider, out reader);
+			if (result.IsSuccess && reader != null)
 			{
 				try
 				{
-					operaRsult = LoadAllAccessGroupsFromReader( reader, out grpList);
+					result = LoadAllAccessGroupsFromReader( reader, out grpList);
 				}
 				finally
 				{
@@ -98,26 +98,26 @@ namespace Welririx.Core.AccessControl
 					catch{}
 				}
 			}
-			if (operaRsult.IsSuccess && grpList.Values.Count == 0)
+			if (result.IsSuccess && grpList.Values.Count == 0)
 			{
-				operaRsult = Result.NoDataFound;
+				result = Result.NoDataFound;
 			}
-			return operaRsult;
+			return result;
 		}
 
 		public Result GetallAccessGroups(CDBProvider Provider, out ArrayList grpList)
 		{
-			Result operaRsult = Result.Success;
+			Result result = Result.Success;
 
 			grpList = new ArrayList();
 			IDataReader reader;
 
-			operaRsult = SetupAllAccessGroupsReader( Provider, out reader);
-			if (operaRsult.IsSuccess && reader != null)
+			result = SetupAllAccessGroupsReader( Provider, out reader);
+			if (result.IsSuccess && reader != null)
 			{
 				try
 				{
-					operaRsult = LoadAllAccessGroupsFromReader( reader, out grpList);
+					result = LoadAllAccessGroupsFromReader( reader, out grpList);
 				}
 				finally
 				{
@@ -131,11 +131,11 @@ namespace Welririx.Core.AccessControl
 					}
 				}
 			}
-			if (operaRsult.IsSuccess && grpList.Count == 0)
+			if (result.IsSuccess && grpList.Count == 0)
 			{
-				operaRsult = Result.NoDataFound;
+				result = Result.NoDataFound;
 			}
-			return operaRsult;
+			return result;
 		}
 		
 		#endregion
@@ -195,7 +195,7 @@ namespace Welririx.Core.AccessControl
 							newAccGroup.HighVersion = acc.HighVersion;
 							result = newAccGroup.Add();
 
-							if(result.HasFailed || result.HasFailed)
+							if(result.HasFailed)
 							{
 								break;
 							}
@@ -226,7 +226,7 @@ namespace Welririx.Core.AccessControl
 		#region Private Methods
 		private Result SetupAllAccessGroupsReader(CDBProvider Provider, out IDataReader reader)
 		{
-			Result operaRsult = Result.Success;
+			Result result = Result.Success;
 			string sSql="SELECT GROUPKEY,GROUPNAME,PARENTKEY,DISPLAY FROM CORE_ACCESSCONTROL.ACCESSGROUPS ";
 			string sWhere="WHERE GROUPKEY>999 ";
 			// add on any limits where access group is required
@@ -241,18 +241,18 @@ namespace Welririx.Core.AccessControl
 			sSql = sSql+sWhere;
 			reader = null; 
 			IDataEngine dataEngine=null;
-			operaRsult=DataFactory.GetInstance().GetEngine(Provider, out dataEngine);
-			if(operaRsult.IsSuccess)
+			result=DataFactory.GetInstance().GetEngine(Provider, out dataEngine);
+			if(result.IsSuccess)
 
 			{
-				operaRsult = dataEngine.CreateDataReader(sSql,ref reader);
+				result = dataEngine.CreateDataReader(sSql,ref reader);
 				dataEngine.Dispose();
 			}
-			return operaRsult;
+			return result;
 		}
 		private Result LoadAllAccessGroupsFromReader(IDataReader reader, out Hashtable grpList)
 		{
-			Result operaRsult = Result.Success;
+			Result result = Result.Success;
 			grpList = new Hashtable();
 			
 			while (reader.Read())
@@ -270,7 +270,7 @@ namespace Welririx.Core.AccessControl
 				}
 				grpList.Add(key, pname);
 			}
-			return operaRsult;
+			return result;
 		}
 		private Result LoadAllAccessGroupsFromReader(IDataReader reader, out ArrayList grpList)
 		{

@@ -169,7 +169,7 @@ namespace Welririx.Core.AccessControl
 		{
 			get
 			{
-				return (IComponentData)_accessGroupBaseData;
+				return _accessGroupBaseData;
 			}
 		}
 

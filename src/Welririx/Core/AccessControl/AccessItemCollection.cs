@@ -125,22 +125,18 @@ namespace Welririx.Core.AccessControl
             itemList = new ArrayList();
             while (reader.Read())
             {
-                object obj = null;
+                object value = null;
                 PermissionName item = new PermissionName();
-                obj = Converter.ConvertToInt32(reader.GetValue(0));
-                if (obj is int) item.GroupKey = (int)(obj);
-                else item.GroupKey = 1;
-                obj = reader.GetValue(1);
-                if (obj is string) item.GroupName = (string)(obj);
+                item.GroupKey = Converter.ConvertToInt32(reader.GetValue(0));
+                value = reader.GetValue(1);
+                if (value is string) item.GroupName = (string)(value);
                 else item.GroupName = "";
-                obj = Converter.ConvertToInt32(reader.GetValue(2));
-                if (obj is int) item.GroupParent = (int)(obj);
-                else item.GroupParent = 1;
-                obj = reader.GetValue(3);
-                string flag = "";
-                if (obj is string) flag = (string)(obj);
+                item.GroupParent = Converter.ConvertToInt32(reader.GetValue(2));
+                value = reader.GetValue(3);
+                string groupPermission = "";
+                if (value is string) groupPermission = (string)(value);
                 item.Display = true;
-                if (flag == "N")
+                if (groupPermission == "N")
                     item.Display = false;
                 itemList.Add(item);
             }

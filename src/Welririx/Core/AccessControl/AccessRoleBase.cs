@@ -39,7 +39,7 @@ namespace Welririx.Core.AccessControl
 			{
 				Welririx.Core.Business.IComponent child;
 				Welririx.Core.Result result = base.GetChild("Welririx.Mobile.DataSelectionCollection", "DataSelectionForeignKey_RoleKey", out child);
-				if (result[0].Code == 30L)
+				if (result[0].Code == Welririx.Core.Result.DEF_SUCCESS)
 				{
 					((Welririx.Mobile.IDataSelectionCollectionBase)((Welririx.Mobile.IDataSelectionCollection)(child))).AccessRole = this._accessRoleBaseData.ROLEKEY;
 				}
@@ -53,7 +53,7 @@ namespace Welririx.Core.AccessControl
 			{
 				Welririx.Core.Business.IComponent child;
 				Welririx.Core.Result result = base.GetChild("Welririx.Core.RoleBasedFilters.RoleBasedTableFilterRoleCollection", "Role", out child);
-				if (result[0].Code == 30L)
+				if (result[0].Code == Welririx.Core.Result.DEF_SUCCESS)
 				{
 					((Welririx.Core.RoleBasedFilters.IRoleBasedTableFilterRoleCollectionBase)((Welririx.Core.RoleBasedFilters.IRoleBasedTableFilterRoleCollection)(child))).AccessRole = this._accessRoleBaseData.ROLEKEY;
 				}
