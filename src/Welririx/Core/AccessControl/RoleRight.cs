@@ -70,7 +70,7 @@ namespace Welririx.Core.AccessControl
 
 		    try
 		    {
-			    var username = ((IAccessUserBase)UserInfo).UserName;
+			    var username = UserInfo.UserName;
 
                 foreach (var right in rightList)
                 {

@@ -123,7 +123,7 @@ namespace Welririx.Core.AccessControl
 
                 oResult = GetChild(@"Welririx.Core.AccessControl.AccessItem", "AccessId", ref comp, true);
 
-			    if( oResult[0].Code == 30 )
+			    if( oResult[0].Code == Result.DEF_SUCCESS )
 			    {
 					((IAccessItemBase)comp).AccessId = _roleRightBaseData.ACCESSID; 
 			    }
@@ -212,7 +212,7 @@ namespace Welririx.Core.AccessControl
 
                 oResult = GetChild(@"Welririx.Core.AccessControl.AccessRole", "Role", ref comp, true);
 
-			    if( oResult[0].Code == 30 )
+			    if( oResult[0].Code == Result.DEF_SUCCESS )
 			    {
 					((IAccessRoleBase)comp).RoleKey = _roleRightBaseData.ROLEKEY; 
 			    }
@@ -659,7 +659,7 @@ namespace Welririx.Core.AccessControl
 			        InternalOnPropertyChanged("ACCESSID", _roleRightBaseData.ACCESSID);
 			    }
 			
-			    if (IsEmptyValue((int)value))
+			    if (IsEmptyValue(value))
 			    {
                     _roleRightBaseData.SetNull("ACCESSID");
 			    }
@@ -691,7 +691,7 @@ namespace Welririx.Core.AccessControl
 					InternalOnPropertyChanged("ADDBY", _roleRightBaseData.ADDBY);
 			    }
 			
-			    if (IsEmptyValue((string)value))
+			    if (IsEmptyValue(value))
 			    {
                     _roleRightBaseData.SetNull("ADDBY");
 			    }
@@ -723,7 +723,7 @@ namespace Welririx.Core.AccessControl
 					InternalOnPropertyChanged("ADDDTTM", _roleRightBaseData.ADDDTTM);
 			    }
 			
-			    if (IsEmptyValue((DateTime)value))
+			    if (IsEmptyValue(value))
 			    {
                     _roleRightBaseData.SetNull("ADDDTTM");
 			    }
@@ -755,7 +755,7 @@ namespace Welririx.Core.AccessControl
 					InternalOnPropertyChanged("MODBY", _roleRightBaseData.MODBY);
 			    }
 			
-			    if (IsEmptyValue((string)value))
+			    if (IsEmptyValue(value))
 			    {
                     _roleRightBaseData.SetNull("MODBY");
 			    }
@@ -787,7 +787,7 @@ namespace Welririx.Core.AccessControl
 					InternalOnPropertyChanged("MODDTTM", _roleRightBaseData.MODDTTM);
 			    }
 			
-			    if (IsEmptyValue((DateTime)value))
+			    if (IsEmptyValue(value))
 			    {
                     _roleRightBaseData.SetNull("MODDTTM");
 			    }
@@ -820,7 +820,7 @@ namespace Welririx.Core.AccessControl
 			        InternalOnPropertyChanged("ROLEKEY", _roleRightBaseData.ROLEKEY);
 			    }
 			
-			    if (IsEmptyValue((int)value))
+			    if (IsEmptyValue(value))
 			    {
                     _roleRightBaseData.SetNull("ROLEKEY");
 			    }

@@ -466,16 +466,16 @@ public Result DeleteRoleRights(Welririx.Core.Data.CDBProvider Provider, DBOperat
 			return rVal;
 		}
 
-		private Result LoadAllRoleRightsFromReader(IDataReader reader, out Hashtable roleList)
+		private Result LoadAllRoleRightsFromReader(IDataReader reader, out Hashtable accessIds)
 		{
 			Result rVal = Result.Success;
-			roleList = new Hashtable();
+			accessIds = new Hashtable();
 			while(reader.Read())
 			{
-				int theKey = Converter.ConvertToInt32(reader.GetValue(0));
-				if (! roleList.ContainsKey(theKey))
+				int accessId = Converter.ConvertToInt32(reader.GetValue(0));
+				if (! accessIds.ContainsKey(accessId))
 				{
-					roleList.Add(theKey, theKey);
+					accessIds.Add(accessId, accessId);
 				}
 			}
 			return rVal;

@@ -63,7 +63,7 @@ namespace Welririx.Core.AccessControl
 				
 				oResult =  GetChild( "Welririx.Core.AccessControl.AccessRole" , "Role" , ref component, true ) ;
              
-                if ( oResult[0].Code == 30L )
+                if ( oResult[0].Code == Result.DEF_SUCCESS )
                 {
 					((IAccessRoleBase)component).RoleKey  = _roleUserBaseData.ROLEKEY ;
                 }
@@ -138,7 +138,7 @@ namespace Welririx.Core.AccessControl
 				
 				oResult =  GetChild( "Welririx.Core.AccessControl.AccessUser" , "User" , ref component, true ) ;
              
-                if ( oResult[0].Code == 30L )
+                if ( oResult[0].Code == Result.DEF_SUCCESS )
                 {
 					((IAccessUserBase)component).UserKey  = _roleUserBaseData.USRKEY ;
                 }
@@ -563,8 +563,7 @@ namespace Welririx.Core.AccessControl
         /// <returns>Null</returns>
 		public static string GetTableNameOfChildCollection(string sFKCommonID)
 		{
-			string sTableName = null ;
-			return sTableName ;
+			return null;
 		}
  
 		protected override Result GetTheSchemaTable(out SchemaTable oTable)

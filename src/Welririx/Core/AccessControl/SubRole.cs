@@ -27,8 +27,8 @@ namespace Welririx.Core.AccessControl
             String sSQL = "select role.rolekey";
             sSQL += " from core_accesscontrol.subroles subRole join core_accesscontrol.accessroles role on role.rolekey = subRole.rolekey";
 
-            string sRoleName = (((IAccessRoleBase)this.Role).RoleName ?? string.Empty).Replace("'", "''");
-            sSQL += " where subRole.parent =" + (((IAccessRoleBase)this.RoleParent).RoleKey).ToString() + 
+            string sRoleName = (this.Role.RoleName ?? string.Empty).Replace("'", "''");
+            sSQL += " where subRole.parent =" + this.RoleParent.RoleKey.ToString() + 
                     " and role.RoleName = '" + sRoleName + "'";
 
             DataSet oRoleDataSet = null;

@@ -148,7 +148,7 @@ namespace Welririx.Core.AccessControl
 				}
 
 				oResult = this.GetChild("Welririx.Core.AccessControl.AccessRole", "Role", ref oObject, true);
-				if (oResult[0].Code == 30) // nothing was returned from GetChild, need to create an empty object
+				if (oResult[0].Code == Result.DEF_SUCCESS) // nothing was returned from GetChild, need to create an empty object
 				{
 					((IAccessRoleBase)((IAccessRole)(oObject))).RoleKey = _subRoleBaseData.ROLEKEY;
 				}
@@ -221,7 +221,7 @@ namespace Welririx.Core.AccessControl
 				}
 
 				oResult = this.GetChild("Welririx.Core.AccessControl.AccessRole", "RoleParent", ref oObject, true);
-				if (oResult[0].Code == 30) // nothing was returned from GetChild, need to create an empty object
+				if (oResult[0].Code == Result.DEF_SUCCESS) // nothing was returned from GetChild, need to create an empty object
 				{
 					((IAccessRoleBase)((IAccessRole)(oObject))).RoleKey = _subRoleBaseData.PARENT;
 				}

@@ -32,9 +32,9 @@ namespace Welririx.Core.AccessControl
         public SubRoleCollection() : base()
         {
         }
-        public Result HasChiled(CDBProvider Provider, int rolekey, out bool endRole)
+        public Result HasChiled(CDBProvider Provider, int rolekey, out bool hasChild)
         {
-            endRole = false;
+            hasChild = false;
             string sSQL = "SELECT sus.rolekey";
             sSQL += " FROM Core_AccessControl.subroles sus";
             sSQL += " WHERE sus.parent = " + rolekey;
@@ -44,7 +44,7 @@ namespace Welririx.Core.AccessControl
             var res = DataServices.ExecSQL(Provider, sSQL, pc, ref ods);
             if (res.IsSuccess && ods.Tables[0].Rows.Count > 0)
             {
-                endRole = true;
+                hasChild = true;
             }
 
             return res;

@@ -244,7 +244,7 @@ namespace Welririx.Core.AccessControl
 				// If the child is not in memory (on the null side or disconnected side)
 				// I need to get it and build the left-side variable.
 				result = GetChild("Welririx.Core.AccessControl.AccessUser", "User", ref maybeNullComponent, true);
-				if (result[0].Code == 30)	// Child not in memory.
+				if (result[0].Code == Result.DEF_SUCCESS)	// Child not in memory.
 				{
 					//Set the right-side Component identifier variable to match the old data.
 					((IAccessUserBase)(IAccessUser)maybeNullComponent).UserKey = _userLogBaseData.USRKEY;
@@ -683,8 +683,7 @@ namespace Welririx.Core.AccessControl
 
 		public static string GetTableNameOfChildCollection(string sFKCommonID)
 		{
-			string sTableName = null;
-			return sTableName;
+			return null;
 		}
 
 		//

@@ -87,7 +87,7 @@ namespace Welririx.Core.AccessControl
                     corrected = true; 
                 }
 
-                if (Component.IsEmptyValue((object) value))
+                if (Component.IsEmptyValue(value))
                 {
                     _userLogBaseData.SetNull("USRKEY");
                     _userLogBaseData.USRKEY = NullDefault.IntDefault;
@@ -133,7 +133,7 @@ namespace Welririx.Core.AccessControl
                     corrected = true;
                 }
 
-                if (Component.IsEmptyValue((object) value))
+                if (Component.IsEmptyValue(value))
                 {
                     _userLogBaseData.SetNull("USERLOGKEY");
                     _userLogBaseData.USERLOGKEY = NullDefault.IntDefault;
@@ -228,7 +228,7 @@ namespace Welririx.Core.AccessControl
 		#region SetDataValue
 		public override Result SetDataValue(string name, object value) 
 		{ 
-			Result myValue = new Result();
+			Result result = new Result();
 			switch (name.ToUpper())
 			{
 				#region AttributeMappings
@@ -253,7 +253,7 @@ namespace Welririx.Core.AccessControl
 					}
 					else
 					{
-						myValue = new Result(28011, ResultSeverity.Error, 
+						result = new Result(28011, ResultSeverity.Error, 
 						  LoadLocalString("Component_ErrorInvalidValue", 
 						  name, "System.Int32", Convert.ToString(value)));
 					}
@@ -282,7 +282,7 @@ namespace Welririx.Core.AccessControl
 					}
 					else
 					{
-						myValue = new Result(28011, ResultSeverity.Error, 
+						result = new Result(28011, ResultSeverity.Error, 
 						  LoadLocalString("Component_ErrorInvalidValue", 
 						  name, "System.Int32", Convert.ToString(value)));
 					}
@@ -291,10 +291,10 @@ namespace Welririx.Core.AccessControl
 				#endregion
 				#endregion
 				default:
-					myValue = base.SetDataValue(name, value);
+					result = base.SetDataValue(name, value);
 					break;
 			}
-			return myValue;
+			return result;
 		}
 		#endregion
 
